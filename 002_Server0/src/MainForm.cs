@@ -78,6 +78,10 @@ namespace Server0
         /// instance, so forms given the old reference keep editing that old copy.
         /// </summary>
         dsConfiguration ds = null;
+        /// <summary>
+        /// The last wall-clock second whose groups were verified.
+        /// </summary>
+        DateTime m_LastVerifiedSecond;
         private System.ComponentModel.IContainer components = null;
 
         public MainForm()
@@ -215,8 +219,9 @@ namespace Server0
 
         /// <summary>
         /// The interval is never set, so the timer keeps the WinForms default of 100 ms and several
-        /// ticks land in each wall-clock second. A tick that arrives while the guard is held, such
-        /// as during a modal dialog, is skipped rather than queued.
+        /// ticks land in each wall-clock second; VerifyAndExecuteTasks verifies each second once. A
+        /// tick that arrives while the guard is held, such as during a modal dialog, is skipped
+        /// rather than queued.
         /// </summary>
         private void tmrTime_Tick(object sender, EventArgs e)
         {
@@ -373,6 +378,12 @@ namespace Server0
         /// </summary>
         private void VerifyAndExecuteTasks()
         {
+            // Several ticks land in each second: each second is verified once, so a group runs
+            // once at its time.
+            DateTime ThisSecond = DateTime.Now;
+            ThisSecond = ThisSecond.AddTicks(-(ThisSecond.Ticks % TimeSpan.TicksPerSecond));
+            if (ThisSecond == m_LastVerifiedSecond) return;
+            m_LastVerifiedSecond = ThisSecond;
             if (ds != null && ds.Tables.Count > 0 && ds.TaskGroup != null && ds.TaskGroup.Rows.Count > 0)
             {
                 // Only the first group row is checked for a null time. A later row with an empty
@@ -404,9 +415,9 @@ namespace Server0
         private bool ExecuteTasks(int TaskGroupId)
         {
             int MailNotificationId = 0;
-            // Reads the notification id from the first TaskGroup row, whichever group is being
-            // run.
-            if (ds.TaskGroup.Rows[0]["MailNotificationId"] != DBNull.Value) MailNotificationId = (int)ds.TaskGroup.Rows[0]["MailNotificationId"];
+            // Reads the notification id from the row of the group being run.
+            DataRow TaskGroupRow = ds.TaskGroup.Rows.Find(TaskGroupId);
+            if (TaskGroupRow["MailNotificationId"] != DBNull.Value) MailNotificationId = (int)TaskGroupRow["MailNotificationId"];
             DataRow[] rows = ds.Task.Select(String.Format("TaskGroupId={0}", TaskGroupId.ToString()));
             if (rows != null && rows.Length > 0)
             {
@@ -450,6 +461,14 @@ namespace Server0
                         tmpFinalMessage.AppendLine(FinalMessage);
                         AppendToLogFile(FinalMessage, "Error");
                     }
+                }
+                // The group's notification goes out through the configured account, with the run
+                // messages after its body.
+                DataRow Notification = ds.MailNotifications.Rows.Find(MailNotificationId);
+                if (Notification != null && ds.MailConfiguration.Count > 0)
+                {
+                    DataRow Account = ds.MailConfiguration.Rows[0];
+                    SendEmailNotification(Account["Server"].ToString(), int.Parse(Account["Port"].ToString()), Account["Login"].ToString(), Account["Password"].ToString(), Account["Sender"].ToString(), Account["DisplayName"].ToString(), Notification["Subject"].ToString(), String.Format("{0}\n{1}", Notification["Body"], tmpFinalMessage), Notification["Receptor"].ToString());
                 }
                 return true;
             }

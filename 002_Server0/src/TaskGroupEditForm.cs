@@ -91,6 +91,8 @@ namespace Server0
 	                    	Configuration.TaskGroup.DefaultView.RowFilter = string.Format("Id = {0}", lastId);
 	                        Configuration.Task.DefaultView.RowFilter = string.Format("TaskGroupId = {0}", lastId);
 	                    }
+	                    // Task rows added in the grid belong to the group shown.
+	                    Configuration.Task.Columns["TaskGroupId"].DefaultValue = Configuration.TaskGroup.DefaultView[0]["Id"];
 	
 	                    //
 	                    // Binding of fields

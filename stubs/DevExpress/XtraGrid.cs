@@ -34,8 +34,48 @@ namespace DevExpress.XtraGrid
             };
             Grid.KeyDown += delegate (object s, KeyEventArgs e) { OnKeyDown(e); };
             Grid.DataBindingComplete += delegate { (m_mainView as GridView)?.ApplyColumns(); };
-            Grid.Leave += delegate { PostEditor(); };
+            NewItemGrid = new DataGridView
+            {
+                Dock = DockStyle.Top,
+                AllowUserToAddRows = false,
+                ColumnHeadersVisible = false,
+                RowHeadersWidth = 24,
+                ScrollBars = ScrollBars.None,
+                Visible = false,
+            };
+            NewItemGrid.KeyDown += delegate (object s, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) AddNewItemRow(); };
             Controls.Add(Grid);
+            Controls.Add(NewItemGrid);
+        }
+
+        /// <summary>The new item row of a view whose NewItemRowPosition is set: one blank row in
+        /// which a user types a record; Enter, or leaving the grid, adds the record to the
+        /// source.</summary>
+        public DataGridView NewItemGrid { get; }
+
+        void ShowNewItemRow()
+        {
+            GridView view = m_mainView as GridView;
+            NewItemGrid.Visible = view != null && view.OptionsView.NewItemRowPosition != NewItemRowPosition.None && !Grid.ReadOnly;
+            if (!NewItemGrid.Visible) return;
+            NewItemGrid.Columns.Clear();
+            foreach (DataGridViewColumn c in Grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
+                NewItemGrid.Columns.Add(new DataGridViewTextBoxColumn { Name = c.DataPropertyName, Width = c.Width, Visible = c.Visible, ReadOnly = c.ReadOnly });
+            NewItemGrid.Rows.Add();
+            NewItemGrid.Height = NewItemGrid.Rows[0].Height + 4;
+        }
+
+        /// <summary>Adds the record typed in the new item row to the data source, then clears it.</summary>
+        public void AddNewItemRow()
+        {
+            if (!NewItemGrid.Visible || NewItemGrid.Rows.Count == 0) return;
+            if (NewItemGrid.IsCurrentCellInEditMode) NewItemGrid.EndEdit();
+            DataGridViewCell[] typed = NewItemGrid.Rows[0].Cells.Cast<DataGridViewCell>().Where(c => c.Value != null && c.Value.ToString() != "").ToArray();
+            if (typed.Length == 0 || !(ListBindingHelper.GetList(m_dataSource, DataMember) is DataView list)) return;
+            DataRowView row = list.AddNew();
+            foreach (DataGridViewCell c in typed) row[NewItemGrid.Columns[c.ColumnIndex].Name] = c.Value;
+            row.EndEdit();
+            foreach (DataGridViewCell c in typed) c.Value = null;
         }
 
         /// <summary>The DataGridView that shows the main view.</summary>
@@ -61,6 +101,7 @@ namespace DevExpress.XtraGrid
                 (m_mainView as GridView)?.PrepareGrid();
                 Grid.DataSource = value;
                 (m_mainView as GridView)?.ApplyColumns();
+                ShowNewItemRow();
             }
         }
 
@@ -73,8 +114,15 @@ namespace DevExpress.XtraGrid
         /// <summary>Ends the cell and row being edited, so their values reach the data source.</summary>
         public void PostEditor()
         {
+            AddNewItemRow();
             if (Grid.IsCurrentCellInEditMode) Grid.EndEdit();
             if (Grid.DataSource != null && BindingContext != null) BindingContext[Grid.DataSource].EndCurrentEdit();
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            PostEditor();
+            base.OnLeave(e);
         }
 
         public void BeginInit() { }
@@ -208,7 +256,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             DataGridView g = Grid;
             g.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
-            g.AllowUserToAddRows = OptionsView.NewItemRowPosition != NewItemRowPosition.None && !g.ReadOnly;
             g.AllowUserToDeleteRows = false;
         }
 
@@ -246,7 +293,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount
         {
-            get { DataGridView g = Grid; return g == null ? 0 : g.Rows.Count - (g.AllowUserToAddRows ? 1 : 0); }
+            get { DataGridView g = Grid; return g == null ? 0 : g.Rows.Count; }
         }
 
         public int FocusedRowHandle
