@@ -220,5 +220,106 @@ namespace Enterprise.Tests
             Close(main);
             Assert.False(main.Visible);
         }
+
+        [Fact]
+        public void NotificacionesAreSavedAndOfferedByTheTaskDialog()
+        {
+            MainForm main = Start();
+            using (Ui ui = new Ui())
+            {
+                ui.On<NotificationSettingsForm>(dlg =>
+                  {
+                      DataGridView grid = Grid(dlg, "NotificationgridControl");
+                      AddRow(grid, "Subject", "Respaldo listo", "Body", "Terminó", "Receptor", "a@x.mx;b@x.mx");
+                      AddRow(grid, "Subject", "Cierre", "Receptor", "c@x.mx");
+                      ((Button)dlg.Controls.Find("AcceptsimpleButton", true)[0]).PerformClick();
+                  })
+                  .Answer("OK");
+                Ui.Click(main, "Notificaciones");
+                Assert.Equal(new[] { "Configuración guardada correctamente" }, ui.Messages);
+            }
+            Close(main);
+
+            main = Start();
+            object[] offered = null;
+            using (Ui ui = new Ui())
+            {
+                ui.On<TaskGroupEditForm>(dlg =>
+                {
+                    ComboBox lookup = (ComboBox)dlg.Controls.Find("MailNotificationlookUpEdit", true)[0];
+                    offered = lookup.Items.Cast<object>().Select(lookup.GetItemText).ToArray();
+                    dlg.Close();
+                });
+                Ui.Click(main, "Agregar Tarea");
+            }
+            Assert.Equal(new[] { "Respaldo listo", "Cierre" }, offered);
+            dsConfiguration saved = new dsConfiguration();
+            saved.ReadXml(ConfigFile);
+            Assert.Equal(new object[] { "Terminó", "a@x.mx;b@x.mx" }, new[] { saved.MailNotifications.Rows[0]["Body"], saved.MailNotifications.Rows[0]["Receptor"] });
+        }
+
+        [Fact]
+        public void ConfiguracionKeepsTheMailAccount()
+        {
+            string[] fields = { "Server", "Port", "Login", "Password", "Sender", "DisplayName" };
+            string[] values = { "smtp.local", "2525", "usuario", "secreto", "server0@x.mx", "Server [0]" };
+            MainForm main = Start();
+            using (Ui ui = new Ui())
+            {
+                ui.On<ConfigurationForm>(dlg =>
+                  {
+                      for (int i = 0; i < fields.Length; i++) Ui.Type(dlg.Controls.Find(fields[i] + "textEdit", true)[0], values[i]);
+                      ((Button)dlg.Controls.Find("AcceptsimpleButton", true)[0]).PerformClick();
+                  })
+                  .Answer("OK");
+                Ui.Click(main, "Configuración");
+                Assert.Equal(0, ui.Pending);
+            }
+            Close(main);
+
+            main = Start();
+            string[] shown = null;
+            using (Ui ui = new Ui())
+            {
+                ui.On<ConfigurationForm>(dlg =>
+                {
+                    shown = fields.Select(f => dlg.Controls.Find(f + "textEdit", true)[0].Text).ToArray();
+                    dlg.Close();
+                });
+                Ui.Click(main, "Configuración");
+            }
+            Assert.Equal(values, shown);
+        }
+
+        [Fact]
+        public void EachGroupThatRunsSendsItsOwnNotificationToEachRecipient()
+        {
+            using (SmtpListener smtp = new SmtpListener())
+            {
+                string script = Script();
+                dsConfiguration ds = new dsConfiguration();
+                ds.MailConfiguration.Rows.Add(null, "127.0.0.1", smtp.Port.ToString(), "usuario", "secreto", "server0@x.mx", "Server [0]");
+                ds.MailNotifications.Rows.Add(null, "Primero listo", "Cuerpo uno", "a@x.mx;b@x.mx");
+                ds.MailNotifications.Rows.Add(null, "Segundo listo", "Cuerpo dos", "c@x.mx");
+                DateTime at = DateTime.Now.AddSeconds(3);
+                Group(ds, "Sin aviso", at, null, script, "");
+                Group(ds, "Uno", at, 1, script, "");
+                Group(ds, "Dos", at, 2, script, "").WriteXml(ConfigFile);
+                Start();
+                Ui.WaitFor(() => smtp.Mails.Count >= 3, 15000);
+                Ui.Pump(1500);
+
+                var mails = smtp.Mails;
+                Assert.Equal(new[] { "a@x.mx", "b@x.mx", "c@x.mx" }, mails.Select(m => m.Key));
+                foreach (var mail in mails.Take(2))
+                {
+                    Assert.Contains("Subject: Primero listo", mail.Value);
+                    Assert.Contains("Cuerpo uno<br>Uno programa termina su ejecución correctamente.", mail.Value);
+                    Assert.DoesNotContain("Sin aviso", mail.Value);
+                }
+                Assert.Contains("Subject: Segundo listo", mails[2].Value);
+                Assert.Contains("Cuerpo dos<br>Dos programa termina su ejecución correctamente.", mails[2].Value);
+            }
+        }
     }
 }

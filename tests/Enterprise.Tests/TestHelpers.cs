@@ -206,40 +206,54 @@ namespace Enterprise.Tests
             {
                 while (true)
                 {
-                    using (TcpClient client = m_listener.AcceptTcpClient())
-                    using (NetworkStream stream = client.GetStream())
-                    using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
-                    using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
-                    {
-                        writer.WriteLine("220 localhost");
-                        List<string> to = new List<string>();
-                        string line;
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            string cmd = line.ToUpperInvariant();
-                            if (cmd.StartsWith("RCPT TO:")) to.Add(line.Substring(8).Trim(' ', '<', '>'));
-                            if (cmd == "DATA")
-                            {
-                                writer.WriteLine("354 go on");
-                                StringBuilder data = new StringBuilder();
-                                while ((line = reader.ReadLine()) != null && line != ".") data.AppendLine(line.StartsWith("..") ? line.Substring(1) : line);
-                                lock (m_mails) foreach (string r in to) m_mails.Add(new KeyValuePair<string, string>(r, Decode(data.ToString())));
-                                to.Clear();
-                                writer.WriteLine("250 ok");
-                            }
-                            else if (cmd == "QUIT")
-                            {
-                                writer.WriteLine("221 bye");
-                                break;
-                            }
-                            else writer.WriteLine("250 ok");
-                        }
-                    }
+                    TcpClient client = m_listener.AcceptTcpClient();
+                    new Thread(() => Talk(client)) { IsBackground = true }.Start();
                 }
             }
             catch (Exception)
             {
                 // The listener was stopped.
+            }
+        }
+
+        /// <summary>One SMTP session: every command is accepted, DATA keeps the message.</summary>
+        void Talk(TcpClient client)
+        {
+            try
+            {
+                using (client)
+                using (NetworkStream stream = client.GetStream())
+                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
+                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 localhost");
+                    List<string> to = new List<string>();
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string cmd = line.ToUpperInvariant();
+                        if (cmd.StartsWith("RCPT TO:")) to.Add(line.Substring(8).Trim(' ', '<', '>'));
+                        if (cmd == "DATA")
+                        {
+                            writer.WriteLine("354 go on");
+                            StringBuilder data = new StringBuilder();
+                            while ((line = reader.ReadLine()) != null && line != ".") data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
+                            lock (m_mails) foreach (string r in to) m_mails.Add(new KeyValuePair<string, string>(r, Decode(data.ToString())));
+                            to.Clear();
+                            writer.WriteLine("250 ok");
+                        }
+                        else if (cmd == "QUIT")
+                        {
+                            writer.WriteLine("221 bye");
+                            break;
+                        }
+                        else writer.WriteLine("250 ok");
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The client went away mid-session.
             }
         }
 
