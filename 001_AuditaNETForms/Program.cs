@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AuditaNET.Forms.ERP;
+
+namespace AuditaNET
+{
+    /// <summary>
+    /// Starts the screen named on the command line (AuditaNET.exe xERP120010); the suite's menu
+    /// is not part of this program.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>The screens this program opens, by name.</summary>
+        public static readonly Dictionary<string, Func<Form>> Pantallas = new Dictionary<string, Func<Form>>
+        {
+            { "xERP120010", () => new xERP120010() },
+        };
+
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            if (args.Length == 0 || !Pantallas.ContainsKey(args[0]))
+            {
+                Console.WriteLine($"Uso: AuditaNET.exe <pantalla>{Environment.NewLine}Pantallas: {string.Join(", ", Pantallas.Keys)}");
+                return;
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(Pantallas[args[0]]());
+        }
+    }
+}
