@@ -639,9 +639,9 @@ namespace AuditaNET.Forms.ERP
             {
                 if (!string.IsNullOrEmpty(OutputDirectory) && !string.IsNullOrEmpty(fullFileName))
                 {
-                    // Splitting on backslash assumes a Windows path, which matches the
-                    // FileInfo.FullName passed in.
-                    currentFileName = fullFileName.Split('\\').Last();
+                    // Path.GetFileName splits on this system's separators, so the FileInfo.FullName
+                    // passed in works with backslashes on Windows and with "/" on Mono.
+                    currentFileName = Path.GetFileName(fullFileName);
 
                     if (OutputDirectory.Trim() != string.Empty)
                     {
