@@ -1,17 +1,17 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraScheduler;
 using System;
-using NASA.CONSOFT.WinForms;
+using LORVAVEX.MINETRA.WinForms;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using NASA.CONSOFT.Tools;
+using LORVAVEX.MINETRA.Tools;
 using DevExpress.XtraSplashScreen;
 using System.Net.Mail;
-using NASA.CONSOFT.Extensions.System.Data;
+using LORVAVEX.MINETRA.Extensions.System.Data;
 using DevExpress.XtraPrinting;
 using Consoft_Presentation.Business_Logic_Layer.Paper;
-using NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer.Paper.Catalogos;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper.Catalogos;
 using eFacturasCore.BusinessLayer.Paper.Facturacion;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,7 +20,7 @@ using System.Linq;
 
 namespace AuditaNET.Forms.Paper
 {
-	public partial class xANP100017 : NASA.CONSOFT.WinForms.eBookGeneralRibbonForm
+	public partial class xANP100017 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
 	{
 #region xANP100017
 
@@ -63,7 +63,7 @@ namespace AuditaNET.Forms.Paper
 
 		private string ListaCorresosCC(string Correo, int NivelEscalacionContacto, string CompanyCode, string PC)
 		{
-			var cBAL_PD = new NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer.Paper.Catalogos.CLS_PDirectorio_BAL();
+			var cBAL_PD = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper.Catalogos.CLS_PDirectorio_BAL();
 			var emailCC = string.Empty;
 			var ListaCorreos = new DataTable();
 			ListaCorreos = cBAL_PD.CargarListaContactosbyNiveles(NivelEscalacionContacto, CompanyCode, PC);

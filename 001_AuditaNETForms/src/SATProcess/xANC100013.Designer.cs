@@ -22,9 +22,9 @@ using System.ServiceModel;
 using System.Net.Security;
 using System.Security.Cryptography;
 
-using NASA.CONSOFT.Satelites.AuditaNET.Core.BusinessLayer;
-using NASA.CONSOFT.Satelites.AuditaNET.Core.EntityObjects;
-using NASA.CONSOFT.WinForms;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects;
+using LORVAVEX.MINETRA.WinForms;
 
 using mshtml;
 
@@ -308,20 +308,20 @@ namespace AuditaNET.Forms.SATProcess
                 if (!Directory.Exists(tempFolderBase))
                     Directory.CreateDirectory(tempFolderBase);
 
-                NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.CLS_Book Book_BAL = new NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.CLS_Book();
-                NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.CLS_BookInfo BookInfo = new NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.CLS_BookInfo();
+                LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.CLS_Book Book_BAL = new LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.CLS_Book();
+                LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.CLS_BookInfo BookInfo = new LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.CLS_BookInfo();
                 BookInfo = Book_BAL.GetBook("Aud_FielTemporal");
-                NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.CLS_FileFieldAttachmentBAL File_BAL = new NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.CLS_FileFieldAttachmentBAL();
+                LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.CLS_FileFieldAttachmentBAL File_BAL = new LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.CLS_FileFieldAttachmentBAL();
 
                 string certificateName = File_BAL.GetFileName(BookInfo.Id, "E", Fiel.Id, "RutaCertificado");
                 byte[] certificateXMLData = File_BAL.GetFileData(BookInfo.Id, "E", Fiel.Id, "RutaCertificado");
                 CertificatePath = Path.Combine(tempFolderBase, certificateName);
-                NASA.PROCNASA.BusinessLayer.CLS_FileAccess.WriteFile(CertificatePath, certificateXMLData);
+                LORVAVEX.PROCNASA.BusinessLayer.CLS_FileAccess.WriteFile(CertificatePath, certificateXMLData);
 
                 string keyName = File_BAL.GetFileName(BookInfo.Id, "E", Fiel.Id, "RutaKey");
                 byte[] keyXMLData = File_BAL.GetFileData(BookInfo.Id, "E", Fiel.Id, "RutaKey");
                 KeyPath = Path.Combine(tempFolderBase, keyName);
-                NASA.PROCNASA.BusinessLayer.CLS_FileAccess.WriteFile(KeyPath, keyXMLData);
+                LORVAVEX.PROCNASA.BusinessLayer.CLS_FileAccess.WriteFile(KeyPath, keyXMLData);
 
                 return true;
             }
