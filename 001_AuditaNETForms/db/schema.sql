@@ -45,3 +45,28 @@ CREATE TABLE pagos_erp (
     NombreArchivoOrigen text,
     FechaImportacion timestamp NOT NULL DEFAULT now()
 );
+
+-- xANC100013 (SAT portal e.firma login): the company's FIEL, and the suite's attachment store
+-- that keeps its .cer ("RutaCertificado") and .key ("RutaKey") in the book "Aud_FielTemporal".
+CREATE TABLE aud_fieltemporal (
+    Id serial PRIMARY KEY,
+    RFC text NOT NULL,
+    ClavePrivada text
+);
+
+CREATE TABLE ebook_book (
+    Id serial PRIMARY KEY,
+    Name text NOT NULL UNIQUE
+);
+
+CREATE TABLE ebook_file_attachment (
+    BookId integer NOT NULL REFERENCES ebook_book (Id),
+    RecordType text NOT NULL,
+    RecordId integer NOT NULL,
+    FieldName text NOT NULL,
+    FileName text NOT NULL,
+    FileData bytea NOT NULL,
+    PRIMARY KEY (BookId, RecordType, RecordId, FieldName)
+);
+
+INSERT INTO ebook_book (Name) VALUES ('Aud_FielTemporal');
