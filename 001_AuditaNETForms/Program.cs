@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AuditaNET.Forms.ERP;
+using AuditaNET.Forms.SATProcess;
 
 namespace AuditaNET
 {
@@ -15,6 +16,7 @@ namespace AuditaNET
         public static readonly Dictionary<string, Func<Form>> Pantallas = new Dictionary<string, Func<Form>>
         {
             { "xERP120010", () => new xERP120010() },
+            { "xANC100013", () => new xANC100013() },
         };
 
         [STAThread]
@@ -27,7 +29,10 @@ namespace AuditaNET
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(Pantallas[args[0]]());
+            Form Pantalla = Pantallas[args[0]]();
+            Application.Run(Pantalla);
+            if (Pantalla is xANC100013 PortalSAT && !string.IsNullOrEmpty(PortalSAT.ErrorMessage))
+                Console.WriteLine(PortalSAT.ErrorMessage);
         }
     }
 }

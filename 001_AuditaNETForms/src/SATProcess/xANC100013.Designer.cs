@@ -7,18 +7,13 @@ using System.Text;
 using System.Windows.Forms;
 
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Alerter;
 
 using System.IO;
 
 using System.Security.Cryptography.X509Certificates;
-using System.ServiceModel;
 using System.Net.Security;
 using System.Security.Cryptography;
 
