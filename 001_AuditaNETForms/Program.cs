@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AuditaNET.Forms.ERP;
 using AuditaNET.Forms.SATProcess;
+using AuditaNET.Forms.Paper;
 
 namespace AuditaNET
 {
@@ -17,6 +18,7 @@ namespace AuditaNET
         {
             { "xERP120010", () => new xERP120010() },
             { "xANC100013", () => new xANC100013() },
+            { "xANP100017", () => new xANP100017() },
         };
 
         [STAThread]

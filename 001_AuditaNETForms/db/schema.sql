@@ -70,3 +70,105 @@ CREATE TABLE ebook_file_attachment (
 );
 
 INSERT INTO ebook_book (Name) VALUES ('Aud_FielTemporal');
+
+-- ===== Paper: payment-complement reminders (xANP100017) =====
+
+-- The client's settings: the SMTP account the screens send their mail through (record 1).
+CREATE TABLE config_cliente (
+    Id integer PRIMARY KEY,
+    SmtpServer text,
+    SmtpPort integer NOT NULL DEFAULT 25,
+    SmtpLogin text,
+    SmtpPass text,
+    SmtpSSL boolean NOT NULL DEFAULT false
+);
+INSERT INTO config_cliente (Id, SmtpServer, SmtpPort, SmtpLogin, SmtpPass, SmtpSSL)
+VALUES (1, 'localhost', 25, 'usuario@correo.example', '', false);
+
+-- E-mail templates by name; Paper fills @tabla, @monto, @FechaPago and @letra, and
+-- "Templete Paper 02" @NombreProveedor and @NumeroProveedor.
+CREATE TABLE plantillas_correo (
+    Id serial PRIMARY KEY,
+    Nombre text NOT NULL UNIQUE,
+    Subject text,
+    Body text
+);
+INSERT INTO plantillas_correo (Nombre, Subject, Body) VALUES
+('Plantilla 1', 'Recordatorio: complemento de pago pendiente',
+ '<p>Estimado proveedor:</p><p>Le recordamos que el pago de $@monto (@letra) realizado el @FechaPago requiere su complemento de pago.</p>@tabla'),
+('Plantilla 2', 'Segundo recordatorio: complemento de pago pendiente',
+ '<p>Estimado proveedor:</p><p>El complemento del pago de $@monto (@letra) del @FechaPago tiene 6 dias vencido. Favor de emitirlo.</p>@tabla'),
+('Plantilla 3', 'Complemento de pago vencido',
+ '<p>Estimado proveedor:</p><p>El complemento del pago de $@monto (@letra) del @FechaPago esta vencido. Se notifica a Compras.</p>@tabla'),
+('Plantilla 4', 'Complemento de pago rechazado',
+ '<p>Estimado proveedor:</p><p>El complemento del pago de $@monto (@letra) del @FechaPago fue rechazado. Favor de corregirlo.</p>@tabla'),
+('Plantilla 5', 'Complemento de pago con diferencias',
+ '<p>Estimado proveedor:</p><p>El complemento del pago de $@monto (@letra) del @FechaPago presenta diferencias con el pago.</p>@tabla'),
+('Plantilla 6', 'Ultimo aviso: complemento de pago vencido',
+ '<p>Estimado proveedor:</p><p>El complemento del pago de $@monto (@letra) del @FechaPago tiene 10 dias o mas vencido. Se notifica a la Gerencia de Compras.</p>@tabla'),
+('Templete Paper 02', 'Actualizacion de contactos del proveedor',
+ '<p>Proveedor: @NombreProveedor (No. @NumeroProveedor)</p><p>Favor de actualizar sus correos de contacto para el envio de complementos de pago.</p>');
+
+-- Reminders sent to the suppliers.
+CREATE TABLE outbox_paper (
+    Id serial PRIMARY KEY,
+    Remitente text,
+    Destinatario text,
+    DestinatarioCC text,
+    Asunto text,
+    ContenidoMensaje text,
+    FechaEnvio timestamp,
+    EstatusEnvio boolean,
+    RFCProveedorPaper text,
+    ProveedorPaper text,
+    DoctoPago39 text
+);
+
+-- Buyers and managers copied on the reminders, by company, profit centre and escalation level.
+CREATE TABLE p_directorio (
+    Id serial PRIMARY KEY,
+    Nombre text,
+    Puesto text,
+    Correo text,
+    NivelDeEscalacion integer NOT NULL,
+    CompanyCode text,
+    ProfitCenter text
+);
+
+-- The report: one row per invoice paid by a payment document. StatusP: V overdue, R rejected.
+CREATE TABLE reporte_paper (
+    Id serial PRIMARY KEY,
+    DoctodePago39 text NOT NULL,
+    StatusP text NOT NULL DEFAULT '',
+    Vencimiento integer NOT NULL DEFAULT 0,
+    Plantilla1 boolean NOT NULL DEFAULT false,
+    Plantilla2 boolean NOT NULL DEFAULT false,
+    Plantilla3 boolean NOT NULL DEFAULT false,
+    Plantilla4 boolean NOT NULL DEFAULT false,
+    Plantilla5 boolean NOT NULL DEFAULT false,
+    Plantilla6 boolean NOT NULL DEFAULT false,
+    Notificar boolean NOT NULL DEFAULT false,
+    CantidadeMail integer NOT NULL DEFAULT 0,
+    Dif_Factura numeric(18,2) NOT NULL DEFAULT 0,
+    Monto numeric(18,2) NOT NULL DEFAULT 0,
+    MontoPagoFactura numeric(18,2) NOT NULL DEFAULT 0,
+    SATMonto numeric(18,2) NOT NULL DEFAULT 0,
+    SATMontoFactura numeric(18,2) NOT NULL DEFAULT 0,
+    SATUUIDCompl text,
+    UUID text,
+    Factura text,
+    CCPlanta text,
+    Moneda text,
+    FechaRegistro date,
+    FechaPago date,
+    Nombre text,
+    NumeroProveedor text,
+    RFCProveedor text,
+    PVCorreo text,
+    ListaCorreos text,
+    CompanyCode text,
+    ProfitCenter text,
+    Mes text,
+    Definicion text,
+    MontoMN numeric(18,2) NOT NULL DEFAULT 0
+);

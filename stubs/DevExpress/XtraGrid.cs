@@ -293,7 +293,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount
         {
-            get { DataGridView g = Grid; return g == null ? 0 : g.Rows.Count; }
+            get { DataGridView g = Grid; return g == null ? 0 : g.Rows.Count + GroupRowCount; }
         }
 
         public int FocusedRowHandle

@@ -20,7 +20,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using System.IO;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraPivotGrid;
 using System.Diagnostics;
 
 namespace AuditaNET.Forms.Paper
