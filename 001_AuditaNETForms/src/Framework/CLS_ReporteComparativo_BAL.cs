@@ -15,10 +15,16 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper
             "Factura", "CCPlanta", "Moneda", "FechaRegistro", "FechaPago", "Nombre", "NumeroProveedor", "RFCProveedor", "PVCorreo", "ListaCorreos",
             "CompanyCode", "ProfitCenter", "Mes", "Definicion", "MontoMN" };
 
-        /// <summary>All report rows by payment document, their columns named as the screen reads them.</summary>
+        /// <summary>All report rows by payment document, their columns named as the screen reads
+        /// them and open to the screen's changes (marks, templates, e-mails sent).</summary>
         public DataTable CargarReporteComparativo()
         {
-            return CLS_DataAccess.ExecuteDataTable($"SELECT {string.Join(", ", Campos.Select(c => $"{c} AS \"{c}\""))} FROM reporte_paper ORDER BY DoctodePago39, Id");
+            DataTable Tabla = CLS_DataAccess.ExecuteDataTable($"SELECT {string.Join(", ", Campos.Select(c => $"{c} AS \"{c}\""))} FROM reporte_paper ORDER BY DoctodePago39, Id");
+            foreach (DataColumn Columna in Tabla.Columns)
+            {
+                Columna.ReadOnly = false;
+            }
+            return Tabla;
         }
     }
 }

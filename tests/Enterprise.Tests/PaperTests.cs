@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AuditaNET.Forms.Paper;
+using ClosedXML.Excel;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using LORVAVEX.PROCNASA.BusinessLayer;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>The payment-complement reminders screen xANP100017 ("Paper"), started by name.</summary>
+    public class PaperTests : AuditaNetTest
+    {
+        /// <summary>Adds a report row of document doc (invoice amount 1000, paid 1234.50 on 10/05/2024).</summary>
+        static void Row(string doc, string status, int vencimiento, string correo = "", string lista = "", int plantilla = 0, bool notificar = false, decimal dif = 0)
+        {
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO reporte_paper (DoctodePago39, StatusP, Vencimiento, Notificar, Plantilla1, Plantilla2, Plantilla3, Plantilla4, Plantilla5, Plantilla6, " +
+                "Dif_Factura, Monto, MontoPagoFactura, SATUUIDCompl, UUID, Factura, CCPlanta, Moneda, FechaRegistro, FechaPago, Nombre, NumeroProveedor, RFCProveedor, PVCorreo, " +
+                "ListaCorreos, CompanyCode, ProfitCenter, Mes, Definicion, MontoMN) VALUES ($1, $2, $3, $4, $5 = 1, $5 = 2, $5 = 3, $5 = 4, $5 = 5, $5 = 6, $6, 1000, 1234.50, 'UC-' || $1, " +
+                "'UF-' || $1 || $2, 'F-' || $1 || $2, 'P01', 'MXN', '2024-05-02', '2024-05-10', 'Prov ' || $1, 'N-' || $1, 'RFC' || $1, $7, $8, 'C100', 'PC1', '2024-05', 'Vencido', 1234.50)",
+                doc, status, vencimiento, notificar, plantilla, dif, correo, lista);
+        }
+
+        static DataGridView Grid(Form screen)
+        {
+            return Ui.Find<DataGridView>(screen).First();
+        }
+
+        static IEnumerable<DataRow> Rows(Form screen)
+        {
+            return Grid(screen).Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row);
+        }
+
+        /// <summary>Each row as document+status, "N" when marked to notify, then its template numbers.</summary>
+        static string[] State(Form screen)
+        {
+            return Rows(screen).Select(r => r["DoctodePago39"] + "" + r["StatusP"] + ":" + ((bool)r["Notificar"] ? "N" : "") +
+                string.Concat(Enumerable.Range(1, 6).Where(i => (bool)r["Plantilla" + i]))).ToArray();
+        }
+
+        /// <summary>Ticks the check mark of the document's first row, as a user does.</summary>
+        static void Check(Form screen, string doc)
+        {
+            DataGridView grid = Grid(screen);
+            grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DoctodePago39"].Value == doc).Cells["unboundCheckMarkSelection"].Value = true;
+        }
+
+        static bool AnyChecked(Form screen)
+        {
+            return Grid(screen).Rows.Cast<DataGridViewRow>().Any(r => (bool)r.Cells["unboundCheckMarkSelection"].Value);
+        }
+
+        [Fact]
+        public void OpenShowsTheRowsGroupedByPaymentDocumentAndColoured()
+        {
+            Row("B", "V", 3);
+            Row("A", "V", 6, dif: 5);
+            Row("A", "R", 6);
+            Form screen = Start("xANP100017");
+            GridView view = (GridView)Ui.Find<GridControl>(screen).First().MainView;
+            List<string> shown = new List<string>();
+            for (int i = 0; i < view.RowCount; i++)
+            {
+                int h = view.GetVisibleRowHandle(i);
+                shown.Add(view.IsGroupRow(h) ? "G" + view.GetChildRowCount(h) : ((DataRowView)view.GetRow(h)).Row["DoctodePago39"] + "");
+            }
+            Assert.Equal(new[] { "G2", "A", "A", "G1", "B" }, shown);
+
+            DataGridView grid = Grid(screen);
+            grid.Refresh();
+            Assert.Equal(new[] { Color.FromArgb(255, 255, 183).ToArgb(), 0, 0 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor.ToArgb()));
+        }
+        [Fact]
+        public void MarcarAndDesmarcarSetAndClearNotificarOnTheCheckedDocumentsVAndRRows()
+        {
+            Row("A", "V", 6);
+            Row("A", "R", 6);
+            Row("A", "C", 0);
+            Row("B", "V", 6);
+            Form screen = Start("xANP100017");
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Ui.Click(screen, "Marcar");
+                Assert.Equal(new[] { "No se ha seleccionado ningun complemento" }, ui.Messages);
+            }
+            Check(screen, "A");
+            Ui.Click(screen, "Marcar");
+            Assert.Equal(new[] { "AV:N", "AR:N", "AC:", "BV:" }, State(screen));
+            Assert.False(AnyChecked(screen));
+            Check(screen, "A");
+            Check(screen, "B");
+            Ui.Click(screen, "Marcar");
+            Check(screen, "A");
+            Ui.Click(screen, "Desmarcar");
+            Assert.Equal(new[] { "AV:", "AR:", "AC:", "BV:N" }, State(screen));
+            Assert.False(AnyChecked(screen));
+        }
+    }
+}
