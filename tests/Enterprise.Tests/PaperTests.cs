@@ -101,5 +101,32 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "AV:", "AR:", "AC:", "BV:N" }, State(screen));
             Assert.False(AnyChecked(screen));
         }
+        [Fact]
+        public void PlantillaGoesToTheCheckedDocumentsAndAsksOnceForRowsOutOfItsRange()
+        {
+            Row("A", "V", 6, plantilla: 1);
+            Row("A", "R", 8);
+            Row("A", "R", 12);
+            Row("A", "C", 6, plantilla: 3);
+            Row("B", "V", 6, plantilla: 1);
+            Form screen = Start("xANP100017");
+            Check(screen, "A");
+            using (Ui ui = new Ui().Answer("Yes"))
+            {
+                Ui.Click(screen, "Plantilla 02");
+                Assert.Equal(0, ui.Pending);
+                Assert.Single(ui.Messages);
+                Assert.Contains("la Fecha Vencimiento debe ser = 6 dias", ui.Messages[0]);
+            }
+            Assert.Equal(new[] { "AV:2", "AR:2", "AR:2", "AC:", "BV:1" }, State(screen));
+            using (Ui ui = new Ui().Answer("No"))
+            {
+                Ui.Click(screen, "Plantilla 03");
+                Assert.Equal(0, ui.Pending);
+            }
+            Assert.Equal(new[] { "AV:2", "AR:3", "AR:2", "AC:", "BV:1" }, State(screen));
+            Ui.Click(screen, "Plantilla 05");
+            Assert.Equal(new[] { "AV:5", "AR:5", "AR:5", "AC:", "BV:1" }, State(screen));
+        }
     }
 }
