@@ -173,5 +173,61 @@ namespace Enterprise.Tests
                 Assert.Equal(new[] { "A ventas@a.example ", "B gerente@e.example compras@e.example;" }, outbox.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             }
         }
+        [Fact]
+        public void ResumenShowsOneRowPerPaymentDocument()
+        {
+            Row("A", "V", 6);
+            Row("A", "R", 6);
+            Row("B", "V", 6);
+            Form screen = Start("xANP100017");
+            string[] rows = null;
+            bool waiting = true;
+            using (Ui ui = new Ui().On<xANP100027>(dlg =>
+            {
+                rows = Ui.Find<DataGridView>(dlg).First().Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", ((DataRowView)r.DataBoundItem).Row.ItemArray)).ToArray();
+                waiting = dlg.SP.IsSplashFormVisible;
+                dlg.Close();
+            }))
+            {
+                Ui.Click(screen, "Resumen");
+                Assert.Equal(0, ui.Pending);
+            }
+            Assert.Equal(new[] { "A 2024-05 Vencido 1234.50", "B 2024-05 Vencido 1234.50" }, rows);
+            Assert.False(waiting);
+        }
+
+        [Fact]
+        public void ExportarWritesTheRowsToTheChosenWorkbook()
+        {
+            Row("A", "V", 6);
+            Row("B", "R", 8);
+            Form screen = Start("xANP100017");
+            string file = Path.Combine(Dir, "reporte.xlsx");
+            using (Ui ui = new Ui().On<Form>(dlg =>
+            {
+                Ui.Type(Ui.Find<ComboBox>(dlg).First(c => c.Text == ""), file);
+                Ui.Find<Button>(dlg).First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            }).Answer("OK").Answer("OK"))
+            {
+                Ui.Click(screen, "Exportar");
+                Assert.Equal("Exportación Terminada", ui.Messages.Last());
+            }
+            using (XLWorkbook book = new XLWorkbook(file))
+            {
+                IXLWorksheet sheet = book.Worksheet(1);
+                Assert.Equal(new[] { "Docto. de Pago", "Estatus", "Días Vencido" }, Enumerable.Range(1, 3).Select(c => sheet.Cell(1, c).GetString()));
+                Assert.Equal(new[] { "A V 6", "B R 8" }, Enumerable.Range(2, 2).Select(r => $"{sheet.Cell(r, 1).GetString()} {sheet.Cell(r, 2).GetString()} {sheet.Cell(r, 3).GetDouble()}"));
+                Assert.True(sheet.Cell(4, 1).IsEmpty());
+            }
+        }
+
+        [Fact]
+        public void CreacionPlantallaContactosFillsTheSupplierIntoTemplatePaper02()
+        {
+            xANP100017 screen = (xANP100017)Start("xANP100017");
+            string body = screen.CreacionPlantallaContactos("Aceros del Norte", "P-100");
+            Assert.Contains("Proveedor: Aceros del Norte (No. P-100)", body);
+            Assert.DoesNotContain("@", body);
+        }
     }
 }
