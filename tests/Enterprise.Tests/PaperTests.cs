@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -18,13 +17,13 @@ namespace Enterprise.Tests
     public class PaperTests : AuditaNetTest
     {
         /// <summary>Adds a report row of document doc (invoice amount 1000, paid 1234.50 on 10/05/2024).</summary>
-        static void Row(string doc, string status, int vencimiento, string correo = "", string lista = "", int plantilla = 0, bool notificar = false, decimal dif = 0)
+        static void Row(string doc, string status, int vencimiento, string correo = "", int plantilla = 0, decimal dif = 0)
         {
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO reporte_paper (DoctodePago39, StatusP, Vencimiento, Notificar, Plantilla1, Plantilla2, Plantilla3, Plantilla4, Plantilla5, Plantilla6, " +
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO reporte_paper (DoctodePago39, StatusP, Vencimiento, Plantilla1, Plantilla2, Plantilla3, Plantilla4, Plantilla5, Plantilla6, " +
                 "Dif_Factura, Monto, MontoPagoFactura, SATUUIDCompl, UUID, Factura, CCPlanta, Moneda, FechaRegistro, FechaPago, Nombre, NumeroProveedor, RFCProveedor, PVCorreo, " +
-                "ListaCorreos, CompanyCode, ProfitCenter, Mes, Definicion, MontoMN) VALUES ($1, $2, $3, $4, $5 = 1, $5 = 2, $5 = 3, $5 = 4, $5 = 5, $5 = 6, $6, 1000, 1234.50, 'UC-' || $1, " +
-                "'UF-' || $1 || $2, 'F-' || $1 || $2, 'P01', 'MXN', '2024-05-02', '2024-05-10', 'Prov ' || $1, 'N-' || $1, 'RFC' || $1, $7, $8, 'C100', 'PC1', '2024-05', 'Vencido', 1234.50)",
-                doc, status, vencimiento, notificar, plantilla, dif, correo, lista);
+                "CompanyCode, ProfitCenter, Mes, Definicion, MontoMN) VALUES ($1, $2, $3, $4 = 1, $4 = 2, $4 = 3, $4 = 4, $4 = 5, $4 = 6, $5, 1000, 1234.50, 'UC-' || $1, " +
+                "'UF-' || $1 || $2, 'F-' || $1 || $2, 'P01', 'MXN', '2024-05-02', '2024-05-10', 'Prov ' || $1, 'N-' || $1, 'RFC' || $1, $6, 'C100', 'PC1', '2024-05', 'Vencido', 1234.50)",
+                doc, status, vencimiento, plantilla, dif, correo);
         }
 
         static DataGridView Grid(Form screen)
