@@ -91,8 +91,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     /// <summary>Layout information of a grid view; the stand-in keeps none.</summary>
     public partial class GridViewInfo
     {
-        public GridViewInfo(GridView view) { View = view; }
-        public GridView View { get; }
     }
 }
 
@@ -181,7 +179,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewInfo GetViewInfo()
         {
-            return new GridViewInfo(this);
+            return new GridViewInfo();
         }
 
         /// <summary>The column the view is grouped by: the first of SortInfo while GroupCount is
