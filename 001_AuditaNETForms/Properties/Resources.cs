@@ -16,5 +16,15 @@ namespace AuditaNET.Properties
         {
             get { return new Bitmap(32, 32); }
         }
+
+        internal static Bitmap Search
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap Symbol_Check
+        {
+            get { return new Bitmap(16, 16); }
+        }
     }
 }

@@ -171,4 +171,103 @@ CREATE TABLE reporte_paper (
     Mes text,
     Definicion text,
     MontoMN numeric(18,2) NOT NULL DEFAULT 0
+
+-- Artículo 69 / 69-B (xANP200111) ---------------------------------------------------------------
+
+-- Invoices (CFDI): those of the company's system (gmaestra) and those AuditaNET downloads from the
+-- SAT (gmaestrasat). Origen 'Recibida': the issuer is a supplier; 'Emitida': the receiver is a client.
+CREATE TABLE gmaestra (
+    ID serial PRIMARY KEY,
+    Origen text NOT NULL,
+    Serie text,
+    Folio text,
+    UUID text,
+    Fecha timestamp,
+    RFCEmisor text,
+    RFCReceptor text,
+    Total double precision,
+    TipoDeCambio double precision,
+    VersionCFDI text,
+    XML text
+);
+
+CREATE TABLE gmaestrasat (
+    ID serial PRIMARY KEY,
+    Origen text NOT NULL,
+    Serie text,
+    Folio text,
+    UUID text,
+    Fecha timestamp,
+    RFCEmisor text,
+    RFCReceptor text,
+    Total double precision,
+    TipoDeCambio double precision,
+    VersionCFDI text,
+    XML text
+);
+
+-- Each invoice of both stores under the RFC of the other party: suppliers ("Proveedores") issue the
+-- received invoices, clients ("Clientes") receive the issued ones.
+CREATE VIEW facturas_rfc AS
+SELECT false AS "IsAuditaNet", ID AS "num_doc",
+       CASE Origen WHEN 'Recibida' THEN RFCEmisor ELSE RFCReceptor END AS "RFC",
+       Folio AS "FolioSAT", UUID AS "UUIDSAT", Total AS "TotalSAT",
+       CASE Origen WHEN 'Recibida' THEN 'Proveedores' ELSE 'Clientes' END AS "Origen"
+FROM gmaestra
+UNION ALL
+SELECT true, ID, CASE Origen WHEN 'Recibida' THEN RFCEmisor ELSE RFCReceptor END, Folio, UUID, Total,
+       CASE Origen WHEN 'Recibida' THEN 'Proveedores' ELSE 'Clientes' END
+FROM gmaestrasat;
+
+-- RFCs found in the Artículo 69 list, with the investigation status the user gives them.
+CREATE TABLE articulo69 (
+    ID serial PRIMARY KEY,
+    RFC text NOT NULL,
+    RazonSocial text,
+    Tipo text,
+    Message text,
+    Persona text,
+    FechaInicial timestamp,
+    FechaPublicacion timestamp,
+    EstatusInvestigacion text,
+    Origen text
+);
+
+-- RFCs found in the Artículo 69-B list.
+CREATE TABLE articulo69b (
+    ID serial PRIMARY KEY,
+    RFC text NOT NULL,
+    RazonSocial text,
+    Tipo text,
+    InfoSATpresunto text,
+    InfoDOFpresunto text,
+    InfoDesvirtuaron text,
+    InfoDefinitivo text,
+    FechaSATpresunto timestamp,
+    FechaDOFpresunto timestamp,
+    FechaSATdesvirtuaron timestamp,
+    FechaDOFdesvirtuaron timestamp,
+    FechaSATdefinitivo timestamp,
+    FechaDOFdefinitivo timestamp,
+    EstatusInvestigacion text,
+    Origen text
+);
+
+-- One row per verification run (Articulo '69' or '69B') with its counts and totals.
+CREATE TABLE historial_verificacion_articulo69 (
+    ID serial PRIMARY KEY,
+    FechaVerificacion timestamp NOT NULL,
+    Articulo text NOT NULL,
+    Accion text,
+    Message text,
+    TotalVericacion integer,
+    CantidadEncontrados integer,
+    CantidadRFCProveedores integer,
+    CantidadRFCClientes integer,
+    TotalComprobantesProveedores integer,
+    MontoTotalProveedores double precision,
+    TotalComprobantesClientes integer,
+    MontoTotalClientes double precision,
+    TotalComprobantes integer,
+    MontoTotalFacturas double precision
 );

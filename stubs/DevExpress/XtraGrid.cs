@@ -151,7 +151,9 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get; set; }
         public string FieldName { get; set; }
         public string Name { get; set; }
-        public bool Visible { get; set; }
+        bool m_visible;
+        /// <summary>Shown in the view; a change shows or hides the column of a bound grid at once.</summary>
+        public bool Visible { get { return m_visible; } set { m_visible = value; View?.ApplyColumns(); } }
         public int VisibleIndex { get; set; } = -1;
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; }

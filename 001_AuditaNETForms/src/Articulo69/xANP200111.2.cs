@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.mx.com.facturak.www;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Articulo69;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Printing;
 
 namespace AuditaNET.Forms.Articulo69
 {

@@ -23,6 +23,117 @@ namespace AuditaNET.Forms.Articulo69
 {
     public partial class xANP200111 : DevExpress.XtraEditors.XtraForm
     {
+        /// <summary>The SAT list the screen verifies against.</summary>
+        public enum ArticleType { Articulo69, Articulo69B }
+
+        /// <summary>Yes: the screen verifies both lists on opening, without a click, and closes.</summary>
+        public enum AutoStart { No, Yes }
+
+        /// <summary>List whose RFCs the screen shows and verifies.</summary>
+        public ArticleType CurrentArticle { get; set; } = ArticleType.Articulo69;
+
+        /// <summary>Unattended run on opening (AuditaNET.exe xANP200111 /auto).</summary>
+        public AutoStart AutoVerify { get; set; } = AutoStart.No;
+
+        /// <summary>Re-entry guard: false while an event handler of the screen is running.</summary>
+        private bool bEnableEvents = true;
+
+        private DataSet dsVALIDATIONS;
+        private DataTable dtRFCsInternos, dtBOLETINADOS, dtBOLETINADOSIndividual, dtFACTURAS;
+        private bool ValidarDatatable;
+        private volatile bool CancelarVerificacion, VerificacionFinalizada;
+        private volatile int Total_Encontrado, Total_A_Verificar;
+        private volatile string RFC_Activo;
+        private System.Threading.Thread hilo1;
+        private int IDSeleccionada, IDSeleccionadaIndividual, ProveedoresSeleccionados, ProveedoresSeleccionadosIndividual;
+        private string RFCProveedor, RFCProveedorIndividual, OutputNameFormat;
+        private readonly LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gMaestraSAT_BAL m_gMaestraSATBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_gMaestraSAT_BAL();
+        private readonly CLS_gMaestraBAL m_gMaestraBAL = new CLS_gMaestraBAL();
+
+        public xANP200111()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the stored RFCs of the current article with their invoices, the filters and
+        /// columns of the article and the date of its last verification; with AutoVerify, runs.
+        /// </summary>
+        private void xANP200111_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                InitData();
+                CargarComboFiltros();
+                CargarCamposArticulo69AND69B();
+                CreateImageColumn();
+                getDateVerification();
+                verifyRFCs();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"xANP200111_Load: {ex.Message}", "Informacion", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        /// <summary>
+        /// Starts the verification of the current article on hilo1: every supplier and client on
+        /// the first tab, the typed RFCs on the list tab. timer1 shows the progress on the wait
+        /// form and rebinds the grids when the run ends.
+        /// </summary>
+        private void bbtnConsultar_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (bEnableEvents)
+            {
+                try
+                {
+                    bEnableEvents = false;
+                    if (!splashScreenManager1.IsSplashFormVisible)
+                        splashScreenManager1.ShowWaitForm();
+                    splashScreenManager1.SetWaitFormCaption("Por favor espere...");
+                    bbtnConsultar.Enabled = false;
+                    barLargeButtonItemCancelar.Enabled = true;
+
+                    if (xtraTabControl1.SelectedTabPage == xtraTabPage1)
+                        hilo1 = new System.Threading.Thread(CurrentArticle == ArticleType.Articulo69 ? (System.Threading.ThreadStart)ValidateGeneralArticulo69 : ValidateGeneralArticulo69B);
+                    else
+                        hilo1 = new System.Threading.Thread(CurrentArticle == ArticleType.Articulo69 ? (System.Threading.ThreadStart)ValidateIndividualArticulo69 : ValidateIndividualArticulo69B);
+                    hilo1.Start();
+                    timer1.Start();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show($"bbtnConsultar_ItemClick: {ex.Message}", "Verificar", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    bEnableEvents = true;
+                }
+            }
+        }
+
+        /// <summary>"Pendiente", "En Investigación" and "Concluido": the marked RFCs get the
+        /// button's caption as their investigation status.</summary>
+        private void barButtonItemEstatus_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            if (bEnableEvents)
+            {
+                try
+                {
+                    bEnableEvents = false;
+                    ActualizarEstatus(e.Item.Caption);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show($"barButtonItemEstatus_ItemClick: {ex.Message}", "Estatus", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    bEnableEvents = true;
+                }
+            }
+        }
+
         /// <summary>
         /// Asks for confirmation, exports the visible grid to a temporary workbook, mails it with
         /// an HTML body from the article's template, then deletes the file.
