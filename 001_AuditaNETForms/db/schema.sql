@@ -191,8 +191,9 @@ CREATE TABLE gmaestra (
     XML text
 );
 
+-- Its ids come from the same sequence, so that an invoice number (num_doc) names one invoice.
 CREATE TABLE gmaestrasat (
-    ID serial PRIMARY KEY,
+    ID integer PRIMARY KEY DEFAULT nextval('gmaestra_id_seq'),
     Origen text NOT NULL,
     Serie text,
     Folio text,

@@ -14,7 +14,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
     /// </summary>
     public class CLS_Articulo69BAL
     {
-        static readonly string[] Campos69 = { "RFC", "RazonSocial", "Tipo", "Message", "Persona", "FechaInicial", "FechaPublicacion", "EstatusInvestigacion", "Origen" };
+        protected static readonly string[] Campos69 = { "RFC", "RazonSocial", "Tipo", "Message", "Persona", "FechaInicial", "FechaPublicacion", "EstatusInvestigacion", "Origen" };
+
+        protected static readonly string[] Campos69B = { "RFC", "RazonSocial", "Tipo", "InfoSATpresunto", "InfoDOFpresunto", "InfoDesvirtuaron", "InfoDefinitivo",
+            "FechaSATpresunto", "FechaDOFpresunto", "FechaSATdesvirtuaron", "FechaDOFdesvirtuaron", "FechaSATdefinitivo", "FechaDOFdefinitivo", "EstatusInvestigacion", "Origen" };
 
         /// <summary>Table of the article's RFCs.</summary>
         protected virtual string Tabla { get { return "articulo69"; } }
@@ -22,10 +25,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
         /// <summary>Fields of the article's RFCs.</summary>
         protected virtual string[] Campos { get { return Campos69; } }
 
-        /// <summary>The rows of the table that meet the condition, editable, with Marcar false.</summary>
-        protected static DataTable Consulta(string[] campos, string tabla, string condicion, params object[] valores)
+        /// <summary>The stored RFCs that meet the condition, editable, with Marcar false.</summary>
+        DataTable Consulta(string condicion, params object[] valores)
         {
-            string sql = $"SELECT ID AS \"ID\", false AS \"Marcar\", true AS \"IsArticulo69\", {string.Join(", ", campos.Select(c => $"{c} AS \"{c}\""))} FROM {tabla} {condicion} ORDER BY RFC, ID";
+            string sql = $"SELECT ID AS \"ID\", false AS \"Marcar\", true AS \"IsArticulo69\", {string.Join(", ", Campos.Select(c => $"{c} AS \"{c}\""))} FROM {Tabla} {condicion} ORDER BY RFC, ID";
             return Editable(CLS_DataAccess.ExecuteDataTable(sql, valores));
         }
 
@@ -76,13 +79,13 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
         /// <summary>Every stored RFC.</summary>
         public DataTable GetListaRFC()
         {
-            return Consulta(Campos, Tabla, "");
+            return Consulta("");
         }
 
         /// <summary>The stored RFCs of the list.</summary>
         public DataTable GetListaRFC(string ListaRFC)
         {
-            return Consulta(Campos, Tabla, "WHERE RFC = ANY($1)", (object)Lista(ListaRFC));
+            return Consulta("WHERE RFC = ANY($1)", (object)Lista(ListaRFC));
         }
 
         /// <summary>The stored RFCs of the list whose date field Tipo lies between the two days
@@ -105,7 +108,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
                 valores.Add(Origen);
                 condicion += $" AND Origen = ${valores.Count}";
             }
-            return Consulta(Campos, Tabla, condicion, valores.ToArray());
+            return Consulta(condicion, valores.ToArray());
         }
 
         /// <summary>ID of the stored RFC of that type; 0 when there is none.</summary>
@@ -180,10 +183,23 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
                 "FROM facturas_rfc WHERE \"RFC\" = ANY($1) ORDER BY \"RFC\", \"IsAuditaNet\", \"num_doc\"", (object)RFCs));
         }
 
+        /// <summary>The empty result table of a verification: ID, Marcar, IsArticulo69 and the
+        /// fields of both articles, so that one table serves the runs of both.</summary>
+        protected static DataTable Resultado()
+        {
+            DataTable Tabla = new DataTable();
+            Tabla.Columns.Add("ID", typeof(int));
+            Tabla.Columns.Add("Marcar", typeof(bool));
+            Tabla.Columns.Add("IsArticulo69", typeof(bool));
+            foreach (string c in Campos69.Union(Campos69B))
+                Tabla.Columns.Add(c, c.StartsWith("Fecha") ? typeof(DateTime) : typeof(string));
+            return Tabla;
+        }
+
         /// <summary>The empty result table of an Artículo 69 verification.</summary>
         public DataTable CreateDefaultResultTableStructureArticulo69()
         {
-            return Consulta(Campos69, "articulo69", "WHERE false");
+            return Resultado();
         }
 
         /// <summary>HTML body of the mail of the RFCs. Declared for the e-mail button, which gives it its work.</summary>
