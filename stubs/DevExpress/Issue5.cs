@@ -289,7 +289,7 @@ namespace DevExpress.XtraGrid
             Grid.CurrentCellChanged += delegate { SetCheckColumns(); OnFocusedRow(); };
             Grid.DataBindingComplete += delegate { SetCheckColumns(); OnFocusedRow(); };
             Grid.CellMouseDown += delegate { SetCheckColumns(); };
-            Grid.CellContentClick += Grid_CellContentClick;
+            Grid.CellClick += Grid_CellClick;
             SetCheckColumns();
         }
 
@@ -322,7 +322,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             RepositoryItemCheckEdit edit = CheckEditor(e.ColumnIndex);
             if (e.RowIndex < 0 || edit == null || !edit.HasCheckedChanged) return;

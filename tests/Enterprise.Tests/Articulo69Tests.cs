@@ -66,13 +66,14 @@ namespace Enterprise.Tests
             return CLS_DataAccess.ExecuteDataTable(sql);
         }
 
-        /// <summary>Clicks the cell as the mouse does.</summary>
+        /// <summary>Clicks the middle of the cell with the mouse.</summary>
         static void ClickCell(DataGridView grid, int row, string field)
         {
-            grid.CurrentCell = grid.Rows[row].Cells[field];
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[field].Index, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
             Ui.Pump(50);
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[field].Index, row) });
         }
 
         /// <summary>Clicks Verificar and waits for the run's end; returns the texts the wait form showed.</summary>
