@@ -34,11 +34,6 @@ namespace DevExpress.XtraTab
     }
 }
 
-namespace DevExpress.Export
-{
-    public enum ExportType { Default, DataAware, WYSIWYG }
-}
-
 namespace DevExpress.XtraPrinting
 {
     public enum TextExportMode { Value, Text }
@@ -60,7 +55,6 @@ namespace DevExpress.XtraPrinting
 namespace DevExpress.XtraEditors.Controls
 {
     public enum CheckStyles { Standard, Radio, UserDefined }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 
     /// <summary>Items of a ComboBoxEdit: the items of its list.</summary>
     public partial class ComboBoxItemCollection
@@ -351,28 +345,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public partial class GridOptionsPrint
-    {
-        public bool PrintFooter { get; set; } = true;
-        public bool UsePrintStyles { get; set; } = true;
-        public bool AutoWidth { get; set; } = true;
-        public bool ExpandAllDetails { get; set; }
-        public bool ExpandAllGroups { get; set; } = true;
-    }
-
-    public partial class GridOptionsBehavior
-    {
-        public bool AutoPopulateColumns { get; set; } = true;
-    }
-
     public partial class GridView
     {
         FocusedRowChangedEventHandler m_focusedRowChanged;
         DataRow m_focusedRow;
         int m_focusedHandle = InvalidRowHandle;
 
-        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
-        public BorderStyles BorderStyle { get; set; }
 
         /// <summary>True for the view of a detail level (the rows of a relation).</summary>
         public bool IsDetailView { get; internal set; }
