@@ -171,6 +171,7 @@ CREATE TABLE reporte_paper (
     Mes text,
     Definicion text,
     MontoMN numeric(18,2) NOT NULL DEFAULT 0
+);
 
 -- Artículo 69 / 69-B (xANP200111) ---------------------------------------------------------------
 
