@@ -1,16 +1,18 @@
-using System;
+using System.Data;
+using LORVAVEX.PROCNASA.BusinessLayer;
 
 namespace LORVAVEX.MINETRA.Satelites.Facturak.BusinessLayer
 {
     /// <summary>
-    /// Invoices of the company's system (table gmaestra). Declared for the invoice buttons, which give it its work.
+    /// Invoices of the company's system (table gmaestra).
     /// </summary>
     public class CLS_gMaestraBAL
     {
-        /// <summary>XML of the invoice.</summary>
+        /// <summary>XML of the invoice; null when there is no such invoice or it has none.</summary>
         public string GetXML(int ID)
         {
-            throw new NotImplementedException();
+            DataTable Tabla = CLS_DataAccess.ExecuteDataTable("SELECT XML FROM gmaestra WHERE ID = $1", ID);
+            return Tabla.Rows.Count == 0 ? null : Tabla.Rows[0]["XML"] as string;
         }
     }
 }

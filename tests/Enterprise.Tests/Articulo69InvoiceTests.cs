@@ -1,0 +1,97 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using AuditaNET.Forms.Articulo69;
+using DevExpress.XtraGrid;
+using LORVAVEX.PROCNASA.BusinessLayer;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The invoice buttons of the Artículo 69 screen xANP200111 (Ver/Descargar XML, Ver/Descargar
+    /// PDF) and its e-mail. RFC AAA010101AAA has invoice 12 (own store) and 15 (SAT's store);
+    /// CCC030303CCC has invoice 20, without XML.
+    /// </summary>
+    public class Articulo69InvoiceTests : AuditaNetTest
+    {
+        const string Xml12 = "<cfdi:Comprobante Folio=\"101\">\n  <cfdi:Emisor Rfc=\"AAA010101AAA\" />\n</cfdi:Comprobante>";
+
+        public Articulo69InvoiceTests()
+        {
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO articulo69 (RFC, RazonSocial, Tipo, Origen) VALUES " +
+                "('AAA010101AAA', 'Proveedor A', 'Firmes', 'Proveedores'), ('CCC030303CCC', 'Proveedor C', 'Firmes', 'Proveedores')");
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, RFCEmisor, XML) VALUES " +
+                "(12, 'Recibida', '101', 'AAA010101AAA', $1), (20, 'Recibida', '303', 'CCC030303CCC', NULL)", Xml12);
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, RFCEmisor, XML) VALUES " +
+                "(15, 'Recibida', '202', 'AAA010101AAA', '<cfdi:Comprobante Folio=\"202\"/>')");
+        }
+
+        static DataGridView Rfcs(Form screen)
+        {
+            return Find<GridControl>(screen, "gridControl1").Grid;
+        }
+
+        static DataGridView Invoices(Form screen)
+        {
+            return Find<GridControl>(Find<GridControl>(screen, "gridControl1"), "Facturas").Grid;
+        }
+
+        /// <summary>Clicks the Marcar check of the grid's row whose field has the value, as a user does.</summary>
+        static void Check(DataGridView grid, string field, object value)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(((DataRowView)r.DataBoundItem)[field], value));
+            int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Marcar").Index;
+            grid.CurrentCell = row.Cells[column];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row.Index) });
+            Ui.Pump(100);
+        }
+
+        /// <summary>Clicks the button, answering the message boxes; returns their texts.</summary>
+        static string[] Click(Form screen, string button, params string[] answers)
+        {
+            Ui ui = new Ui();
+            foreach (string answer in answers) ui.Answer(answer);
+            using (ui)
+            {
+                Ui.Click(screen, button);
+                Ui.WaitFor(() => ui.Pending == 0);
+                return ui.Messages.ToArray();
+            }
+        }
+
+        [Fact]
+        public void VerXmlShowsTheOneMarkedInvoiceAndUnmarksIt()
+        {
+            Form screen = Start("xANP200111");
+            Assert.Equal(new[] { "No se ha seleccionado para visualizar." }, Click(screen, "Ver XML", "OK"));
+            Check(Rfcs(screen), "RFC", "AAA010101AAA");
+            Assert.Equal(new[] { "Solo debe seleccionar un xml para poder visualizarlo." }, Click(screen, "Ver XML", "OK"));
+
+            Check(Invoices(screen), "num_doc", 15);
+            string title = null, shown = null;
+            using (Ui ui = new Ui().On<xANV100010>(v =>
+            {
+                title = v.Text;
+                shown = Find<TextBox>(v, "textBoxXML").Text;
+                v.Close();
+            }))
+            {
+                Ui.Click(screen, "Ver XML");
+                Assert.Equal(0, ui.Pending);
+            }
+            Assert.Equal("Ver XML - Comprobante 12", title);
+            Assert.Equal(Xml12.Replace("\n", "\r\n"), shown);
+            Assert.All(Invoices(screen).Rows.Cast<DataGridViewRow>(), r => Assert.False((bool)((DataRowView)r.DataBoundItem)["Marcar"]));
+
+            Check(Rfcs(screen), "RFC", "CCC030303CCC");
+            Assert.StartsWith("barLargeButtonItemVerXML_ItemClick:El registro seleccionado no contiene el XML.", Click(screen, "Ver XML", "OK").Single());
+        }
+    }
+}
