@@ -273,3 +273,18 @@ CREATE TABLE historial_verificacion_articulo69 (
     TotalComprobantes integer,
     MontoTotalFacturas double precision
 );
+
+-- Artículo 69: invoice actions of xANP200111 (Ver/Descargar XML y PDF, Enviar correo) ----------
+
+-- Log of the actions on the SAT files (one row per file).
+CREATE TABLE bitacora_sat (
+    ID serial PRIMARY KEY,
+    Fecha timestamp NOT NULL DEFAULT now(),
+    Accion text,
+    Archivo text,
+    Ruta text,
+    IdDocumento integer,
+    Resultado text,
+    Origen text,
+    Mensaje text
+);

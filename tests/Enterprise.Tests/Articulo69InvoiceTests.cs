@@ -66,6 +66,23 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>Clicks the download button, saving into the folder in the save dialog, answering the message box.</summary>
+        static string[] Download(Form screen, string button, string folder)
+        {
+            using (Ui ui = new Ui().On<Form>(dlg =>
+            {
+                // From the home folder ("Personal"): the dialog's last folder may be gone.
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Control>(dlg).First(c => c.Text == "Personal"), new object[] { EventArgs.Empty });
+                Ui.Find<ComboBox>(dlg).First(c => c.Text == "Save Here").Text = Path.Combine(folder, "Save Here");
+                Ui.Find<Button>(dlg).First(b => b.Text == "Save").PerformClick();
+            }).Answer("OK"))
+            {
+                Ui.Click(screen, button);
+                Ui.WaitFor(() => ui.Pending == 0);
+                return ui.Messages.ToArray();
+            }
+        }
+
         [Fact]
         public void VerXmlShowsTheOneMarkedInvoiceAndUnmarksIt()
         {
@@ -92,6 +109,21 @@ namespace Enterprise.Tests
 
             Check(Rfcs(screen), "RFC", "CCC030303CCC");
             Assert.StartsWith("barLargeButtonItemVerXML_ItemClick:El registro seleccionado no contiene el XML.", Click(screen, "Ver XML", "OK").Single());
+        }
+
+        [Fact]
+        public void DescargarXmlWritesEachMarkedXmlCompactAndLogsIt()
+        {
+            Form screen = Start("xANP200111");
+            Assert.Equal(new[] { "No se ha seleccionado XML a Descargar." }, Click(screen, "Descargar XML", "OK"));
+            Check(Rfcs(screen), "RFC", "AAA010101AAA");
+            string folder = Directory.CreateDirectory(Path.Combine(Dir, "xml")).FullName;
+            Assert.Equal(new[] { "Descargar Finalizada" }, Download(screen, "Descargar XML", folder));
+
+            Assert.Equal(new[] { "AAA010101AAA_101.xml", "AAA010101AAA_202.xml" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal("<cfdi:Comprobante Folio=\"101\"><cfdi:Emisor Rfc=\"AAA010101AAA\" /></cfdi:Comprobante>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_101.xml")));
+            Assert.Equal("<cfdi:Comprobante Folio=\"202\"/>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_202.xml")));
+            Assert.Equal(2L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM bitacora_sat WHERE Accion = 'Descargas de XML' AND Resultado = 'Descarga OK'").Rows[0][0]);
         }
     }
 }
