@@ -276,6 +276,10 @@ CREATE TABLE historial_verificacion_articulo69 (
 
 -- Artículo 69: invoice actions of xANP200111 (Ver/Descargar XML y PDF, Enviar correo) ----------
 
+-- Stamp seal (SelloCFD) of each invoice of both stores, printed in the QR of the report.
+ALTER TABLE gmaestra ADD COLUMN SelloCFD text;
+ALTER TABLE gmaestrasat ADD COLUMN SelloCFD text;
+
 -- Log of the actions on the SAT files (one row per file).
 CREATE TABLE bitacora_sat (
     ID serial PRIMARY KEY,
@@ -287,4 +291,23 @@ CREATE TABLE bitacora_sat (
     Resultado text,
     Origen text,
     Mensaje text
+);
+
+-- The suite's reports: name and .rpt file in the program's RPT folder.
+CREATE TABLE reportes (
+    ID serial PRIMARY KEY,
+    Nombre text NOT NULL UNIQUE,
+    Archivo text NOT NULL
+);
+INSERT INTO reportes (Nombre, Archivo) VALUES
+('GetComprobantes', 'GetComprobantes.rpt'),
+('GetComprobantesSAT', 'GetComprobantesSAT.rpt');
+
+-- QR images (PNG) of the invoices that a report is printing, under the report's key.
+CREATE TABLE qrcode (
+    Clave integer NOT NULL,
+    IdDocumento integer NOT NULL,
+    Texto text NOT NULL,
+    Imagen bytea NOT NULL,
+    PRIMARY KEY (Clave, IdDocumento)
 );

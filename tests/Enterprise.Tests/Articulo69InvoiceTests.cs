@@ -22,15 +22,41 @@ namespace Enterprise.Tests
     public class Articulo69InvoiceTests : AuditaNetTest
     {
         const string Xml12 = "<cfdi:Comprobante Folio=\"101\">\n  <cfdi:Emisor Rfc=\"AAA010101AAA\" />\n</cfdi:Comprobante>";
+        // In tests the program's folder (RPT, Temp) is the test host's.
+        static readonly string Program = Application.StartupPath;
+        // The desktop's opener of files (xdg-open) that Ver PDF starts: records the file opened.
+        static readonly string Opener = Path.Combine(Path.GetTempPath(), "articulo69-opener");
+        static readonly string Opened = Path.Combine(Opener, "opened.txt");
+
+        static Articulo69InvoiceTests()
+        {
+            Directory.CreateDirectory(Opener);
+            File.WriteAllText(Path.Combine(Opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + Opened + "\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x " + Path.Combine(Opener, "xdg-open")) { UseShellExecute = false }).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
 
         public Articulo69InvoiceTests()
         {
+            Directory.CreateDirectory(Path.Combine(Program, "RPT"));
+            foreach (string rpt in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RPT")))
+                File.Copy(rpt, Path.Combine(Program, "RPT", Path.GetFileName(rpt)), true);
+            Directory.CreateDirectory(Path.Combine(Program, "Temp"));
+            File.Delete(Opened);
+
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO articulo69 (RFC, RazonSocial, Tipo, Origen) VALUES " +
                 "('AAA010101AAA', 'Proveedor A', 'Firmes', 'Proveedores'), ('CCC030303CCC', 'Proveedor C', 'Firmes', 'Proveedores')");
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, RFCEmisor, XML) VALUES " +
-                "(12, 'Recibida', '101', 'AAA010101AAA', $1), (20, 'Recibida', '303', 'CCC030303CCC', NULL)", Xml12);
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, RFCEmisor, XML) VALUES " +
-                "(15, 'Recibida', '202', 'AAA010101AAA', '<cfdi:Comprobante Folio=\"202\"/>')");
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
+                "(12, 'Recibida', '101', 'AAA010101AAA', 'SELLO12-ABCDEFGH', $1), (20, 'Recibida', '303', 'CCC030303CCC', NULL, NULL)", Xml12);
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
+                "(15, 'Recibida', '202', 'AAA010101AAA', 'SELLO15-IJKLMNOP', '<cfdi:Comprobante Folio=\"202\"/>')");
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(Path.Combine(Program, "RPT"), true);
+            Directory.Delete(Path.Combine(Program, "Temp"), true);
         }
 
         static DataGridView Rfcs(Form screen)
@@ -124,6 +150,24 @@ namespace Enterprise.Tests
             Assert.Equal("<cfdi:Comprobante Folio=\"101\"><cfdi:Emisor Rfc=\"AAA010101AAA\" /></cfdi:Comprobante>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_101.xml")));
             Assert.Equal("<cfdi:Comprobante Folio=\"202\"/>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_202.xml")));
             Assert.Equal(2L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM bitacora_sat WHERE Accion = 'Descargas de XML' AND Resultado = 'Descarga OK'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void VerPdfShowsOneReportOfTheMarkedInvoices()
+        {
+            Form screen = Start("xANP200111");
+            Assert.Equal(new[] { "No se ha seleccionado Documentos a visualizar." }, Click(screen, "Ver PDF", "OK"));
+            Check(Rfcs(screen), "RFC", "AAA010101AAA");
+            Assert.Empty(Click(screen, "Ver PDF"));
+
+            Ui.WaitFor(() => File.Exists(Opened));
+            string pdf = File.ReadAllLines(Opened).Single();
+            Assert.Equal(Path.Combine(Program, "Temp"), Path.GetDirectoryName(pdf));
+            string text = File.ReadAllText(pdf, Encoding.GetEncoding("ISO-8859-1"));
+            Assert.StartsWith("%PDF-", text);
+            Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", text);
+            Assert.Contains("(@gMaestraIds = 12,15) '", text);
+            Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
         }
     }
 }
