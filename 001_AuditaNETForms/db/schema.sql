@@ -311,3 +311,10 @@ CREATE TABLE qrcode (
     Imagen bytea NOT NULL,
     PRIMARY KEY (Clave, IdDocumento)
 );
+
+-- General settings of the suite (record 1).
+CREATE TABLE config_general (
+    ID integer PRIMARY KEY,
+    FormatOutputName text
+);
+INSERT INTO config_general (ID, FormatOutputName) VALUES (1, 'RFC_FolioSAT');

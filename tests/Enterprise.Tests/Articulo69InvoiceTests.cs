@@ -169,5 +169,28 @@ namespace Enterprise.Tests
             Assert.Contains("(@gMaestraIds = 12,15) '", text);
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
         }
+
+        [Fact]
+        public void DescargarPdfWritesOneReportPerInvoiceWithItsQrMeanwhile()
+        {
+            CLS_DataAccess.ExecuteNonQuery("CREATE TABLE qr_log (N serial, Texto text); " +
+                "CREATE FUNCTION qr_log() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN INSERT INTO qr_log (Texto) " +
+                "SELECT TG_OP || ' ' || COALESCE(NEW.IdDocumento, OLD.IdDocumento) || ' ' || right(COALESCE(NEW.Texto, OLD.Texto), 8); RETURN NULL; END $$; " +
+                "CREATE TRIGGER qr_log AFTER INSERT OR DELETE ON qrcode FOR EACH ROW EXECUTE FUNCTION qr_log();");
+            Form screen = Start("xANP200111");
+            Check(Rfcs(screen), "RFC", "AAA010101AAA");
+            string folder = Directory.CreateDirectory(Path.Combine(Dir, "pdf")).FullName;
+            Assert.Equal(new[] { "Archivos descargados correctamente." }, Download(screen, "Descargar PDF", folder));
+
+            Assert.Equal(new[] { "AAA010101AAA_101.PDF", "AAA010101AAA_202.PDF" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+            string pdf12 = File.ReadAllText(Path.Combine(folder, "AAA010101AAA_101.PDF")), pdf15 = File.ReadAllText(Path.Combine(folder, "AAA010101AAA_202.PDF"));
+            Assert.Contains("(Reporte: GetComprobantes.rpt) '", pdf12);
+            Assert.Contains("(@gMaestraIds = 12) '", pdf12);
+            Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", pdf15);
+            Assert.Contains("(@gMaestraIds = 15) '", pdf15);
+            Assert.Equal(new object[] { "INSERT 12 ABCDEFGH", "DELETE 12 ABCDEFGH", "INSERT 15 IJKLMNOP", "DELETE 15 IJKLMNOP" },
+                CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
+        }
     }
 }

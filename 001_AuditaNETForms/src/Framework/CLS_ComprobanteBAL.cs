@@ -1,17 +1,21 @@
-using System;
+using System.Data;
+using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Facturak.Entity;
 
 namespace LORVAVEX.MINETRA.Satelites.Facturak.BusinessLayer
 {
     /// <summary>
-    /// Stamp data of the invoices of the company's system. Declared for the invoice buttons, which give it its work.
+    /// Stamp data of the invoices of the company's system.
     /// </summary>
     public class CLS_ComprobanteBAL
     {
-        /// <summary>Stamp data of the invoice.</summary>
+        /// <summary>Stamp data of the invoice; null when there is no such invoice.</summary>
         public CLS_gComprobanteInfo GetEntityObject(int ID)
         {
-            throw new NotImplementedException();
+            DataTable Tabla = CLS_DataAccess.ExecuteDataTable("SELECT SelloCFD FROM gmaestra WHERE ID = $1", ID);
+            if (Tabla.Rows.Count == 0)
+                return null;
+            return new CLS_gComprobanteInfo { SelloCFD = Tabla.Rows[0]["SelloCFD"] as string };
         }
     }
 }

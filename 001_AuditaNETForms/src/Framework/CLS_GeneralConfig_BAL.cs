@@ -1,17 +1,21 @@
-using System;
+using System.Data;
+using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer
 {
     /// <summary>
-    /// General settings of the suite. Declared for the invoice buttons, which give it its work.
+    /// General settings of the suite (table config_general, record 1).
     /// </summary>
     public class CLS_GeneralConfig_BAL
     {
-        /// <summary>The general settings.</summary>
+        /// <summary>The general settings, or null when there are none.</summary>
         public CLS_GeneralConfigInfo GetGeneralConfigInfo()
         {
-            throw new NotImplementedException();
+            DataTable Tabla = CLS_DataAccess.ExecuteDataTable("SELECT FormatOutputName FROM config_general WHERE ID = $1", 1);
+            if (Tabla.Rows.Count == 0)
+                return null;
+            return new CLS_GeneralConfigInfo { FormatOutputName = Tabla.Rows[0]["FormatOutputName"] as string };
         }
     }
 }
