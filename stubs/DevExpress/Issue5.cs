@@ -250,11 +250,10 @@ namespace DevExpress.XtraGrid
             return new EditorContainer(grid.RepositoryItems);
         }
 
-        /// <summary>Writes the view's rows to an .xlsx file. Declared for the screen's e-mail
-        /// button, which gives it its work.</summary>
+        /// <summary>Writes the view's rows to an .xlsx file.</summary>
         public void ExportToXlsx(string filePath, XlsxExportOptions options)
         {
-            throw new NotImplementedException();
+            (MainView as GridView).ExportToXlsx(filePath);
         }
 
         /// <summary>Writes the view to an .xls file. Declared for the screen's export.</summary>

@@ -8,6 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AuditaNET.Forms.Articulo69;
+using ClosedXML.Excel;
 using DevExpress.XtraGrid;
 using LORVAVEX.PROCNASA.BusinessLayer;
 using Xunit;
@@ -191,6 +192,39 @@ namespace Enterprise.Tests
             Assert.Equal(new object[] { "INSERT 12 ABCDEFGH", "DELETE 12 ABCDEFGH", "INSERT 15 IJKLMNOP", "DELETE 15 IJKLMNOP" },
                 CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
+        }
+
+        [Fact]
+        public void EnviarCorreoMailsTheTemplateWithTheGridAsWorkbook()
+        {
+            Form screen = Start("xANP200111");
+            Assert.Equal(new[] { "¿Desea Enviar el Correo Electronico?", "No hay Correo Configurado. Favor de configurarlo presionando F5" },
+                Click(screen, "Enviar Correo", "Yes", "OK"));
+
+            using (SmtpListener smtp = new SmtpListener())
+            {
+                CLS_DataAccess.ExecuteNonQuery("UPDATE config_cliente SET SmtpServer = '127.0.0.1', SmtpPort = $1, SmtpLogin = 'auditor@empresa.example'", smtp.Port);
+                Assert.Equal(new[] { "¿Desea Enviar el Correo Electronico?", "Correo Enviado" }, Click(screen, "Enviar Correo", "Yes", "OK"));
+
+                var mail = smtp.Mails.Single();
+                Assert.Equal("auditor@empresa.example", mail.Key);
+                Assert.Contains("\r\nSubject: Reporte de Estados de RFCs bajo el Articulo 69\r\n", mail.Value);
+                string boundary = Regex.Match(mail.Value, "boundary=\"?([^\";\r\n]+)").Groups[1].Value;
+                string[] parts = mail.Value.Split(new[] { "--" + boundary }, StringSplitOptions.None).Where(p => p.Contains("base64")).ToArray();
+                Func<string, byte[]> content = part => Convert.FromBase64String(part.Substring(part.IndexOf("\r\n\r\n") + 4).Trim());
+                string html = Encoding.UTF8.GetString(content(parts[0]));
+                Assert.Contains("<h3>Reporte de Estados de RFCs bajo el Artículo 69</h3>", html);
+                Assert.Contains("<tr><td>AAA010101AAA</td><td>Proveedor A</td><td>Firmes</td>", html);
+                Assert.Contains("<tr><td>CCC030303CCC</td><td>Proveedor C</td><td>Firmes</td>", html);
+                Assert.Matches("filename=[0-9-]+\\.xlsx", parts[1]);
+                using (XLWorkbook book = new XLWorkbook(new MemoryStream(content(parts[1]))))
+                {
+                    IXLWorksheet sheet = book.Worksheets.First();
+                    int rfc = sheet.Row(1).CellsUsed().First(c => c.GetString() == "RFC").Address.ColumnNumber;
+                    Assert.Equal(new[] { "AAA010101AAA", "CCC030303CCC" }, new[] { sheet.Cell(2, rfc).GetString(), sheet.Cell(3, rfc).GetString() });
+                }
+            }
+            Assert.Empty(Directory.GetFiles(Path.Combine(Program, "Temp")));
         }
     }
 }

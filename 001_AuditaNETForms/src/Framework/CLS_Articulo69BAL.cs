@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net;
 using System.Text;
 using LORVAVEX.PROCNASA.BusinessLayer;
 
@@ -202,10 +203,28 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
             return Resultado();
         }
 
-        /// <summary>HTML body of the mail of the RFCs. Declared for the e-mail button, which gives it its work.</summary>
+        /// <summary>HTML body of the mail of the RFCs: a table of the RFCs with the article's fields.</summary>
         public string GetPlantillaArticulo69(DataTable RFCs)
         {
-            throw new NotImplementedException();
+            return Plantilla("Artículo 69", Campos69, RFCs);
+        }
+
+        /// <summary>HTML body of the mail: the article's title and one row per RFC of the table with the fields.</summary>
+        protected static string Plantilla(string Articulo, string[] campos, DataTable RFCs)
+        {
+            StringBuilder html = new StringBuilder("<html><body><h3>Reporte de Estados de RFCs bajo el " + Articulo + "</h3>");
+            html.Append("<p>RFCs: " + RFCs.Rows.Count + "</p><table border=\"1\" cellpadding=\"3\" style=\"border-collapse:collapse\"><tr>");
+            foreach (string c in campos)
+                html.Append("<th>" + c + "</th>");
+            html.Append("</tr>");
+            foreach (DataRow r in RFCs.Rows)
+            {
+                html.Append("<tr>");
+                foreach (string c in campos)
+                    html.Append("<td>" + WebUtility.HtmlEncode(r[c].ToString()) + "</td>");
+                html.Append("</tr>");
+            }
+            return html.Append("</table></body></html>").ToString();
         }
     }
 }

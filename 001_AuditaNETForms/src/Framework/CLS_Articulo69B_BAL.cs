@@ -19,10 +19,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69
             return Resultado();
         }
 
-        /// <summary>HTML body of the mail of the RFCs. Declared for the e-mail button, which gives it its work.</summary>
+        /// <summary>HTML body of the mail of the RFCs: a table of the RFCs with the article's fields.</summary>
         public string GetPlantillaArticulo69B(DataTable RFCs)
         {
-            throw new NotImplementedException();
+            return Plantilla("Artículo 69-B", Campos69B, RFCs);
         }
     }
 }
