@@ -70,13 +70,15 @@ namespace Enterprise.Tests
             return Find<GridControl>(Find<GridControl>(screen, "gridControl1"), "Facturas").Grid;
         }
 
-        /// <summary>Clicks the Marcar check of the grid's row whose field has the value, as a user does.</summary>
+        /// <summary>Clicks with the mouse the Marcar check of the grid's row whose field has the value.</summary>
         static void Check(DataGridView grid, string field, object value)
         {
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(((DataRowView)r.DataBoundItem)[field], value));
             int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Marcar").Index;
-            grid.CurrentCell = row.Cells[column];
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row.Index) });
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row.Index, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
             Ui.Pump(100);
         }
 
