@@ -318,16 +318,3 @@ CREATE TABLE config_general (
     FormatOutputName text
 );
 INSERT INTO config_general (ID, FormatOutputName) VALUES (1, 'RFC_FolioSAT');
-
--- The client's settings: the SMTP account the screens send their mail through (record 1); the
--- same table as the Paper screen's.
-CREATE TABLE IF NOT EXISTS config_cliente (
-    Id integer PRIMARY KEY,
-    SmtpServer text,
-    SmtpPort integer NOT NULL DEFAULT 25,
-    SmtpLogin text,
-    SmtpPass text,
-    SmtpSSL boolean NOT NULL DEFAULT false
-);
-INSERT INTO config_cliente (Id, SmtpServer, SmtpPort, SmtpLogin, SmtpPass, SmtpSSL)
-VALUES (1, 'localhost', 25, 'usuario@correo.example', '', false) ON CONFLICT (Id) DO NOTHING;
