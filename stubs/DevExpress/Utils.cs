@@ -89,6 +89,7 @@ namespace DevExpress.Utils
     public partial class ToolTipTitleItem
     {
         public string Text { get; set; }
+        public int LeftIndent { get; set; }
     }
 
     public partial class ToolTipItem

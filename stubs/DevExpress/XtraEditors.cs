@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms suite (not served by any registry): DevExpress.XtraEditors.
 // Editors are plain WinForms controls with EditValue and an EditValueChanged event, so that data
 // binding on "EditValue" works; repository items carry the settings the designers set.
+// ComboBoxEdit and DateEdit are a ComboBox and a DateTimePicker.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,6 +64,7 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemTextEdit Properties { get { return m_properties; } }
         public object StyleController { get; set; }
+        public object MenuManager { get; set; }
 
         public virtual object EditValue
         {
@@ -107,6 +109,13 @@ namespace DevExpress.XtraEditors
         {
             base.OnDoubleClick(e);
             PerformClick(null);
+        }
+
+        /// <summary>With TextEditStyle HideTextEditor the value is only shown; the buttons set it.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (Properties.TextEditStyle == TextEditStyles.HideTextEditor) ReadOnly = true;
         }
     }
 
@@ -227,12 +236,102 @@ namespace DevExpress.XtraEditors
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
     }
+
+    /// <summary>Combo editor: EditValue is the chosen item or the typed text.</summary>
+    public partial class ComboBoxEdit : ComboBox
+    {
+        object m_value;
+        bool m_setting;
+        public event EventHandler EditValueChanged;
+        public new event EventHandler SelectedValueChanged;
+
+        public ComboBoxEdit()
+        {
+            Properties = new RepositoryItemComboBox(this);
+        }
+
+        public RepositoryItemComboBox Properties { get; }
+        public object StyleController { get; set; }
+
+        public object EditValue
+        {
+            get { return m_value; }
+            set
+            {
+                m_setting = true;
+                try
+                {
+                    Text = value == null ? "" : value.ToString();
+                }
+                finally
+                {
+                    m_setting = false;
+                }
+                Changed(value);
+            }
+        }
+
+        /// <summary>Index of EditValue among the items; -1 when it is not one of them.</summary>
+        public new int SelectedIndex
+        {
+            get { return m_value == null ? -1 : Items.IndexOf(m_value); }
+            set { EditValue = value < 0 ? null : Items[value]; }
+        }
+
+        void Changed(object value)
+        {
+            if (Equals(value, m_value)) return;
+            m_value = value;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (!m_setting && base.SelectedIndex >= 0) Changed(SelectedItem);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (!m_setting) Changed(Text);
+        }
+    }
+
+    /// <summary>Date editor: EditValue is the DateTime shown.</summary>
+    public partial class DateEdit : DateTimePicker
+    {
+        public event EventHandler EditValueChanged;
+
+        public DateEdit()
+        {
+            Format = DateTimePickerFormat.Short;
+        }
+
+        public object StyleController { get; set; }
+
+        public object EditValue
+        {
+            get { return Value; }
+            set { Value = value is DateTime d ? d : DateTime.Today; }
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            base.OnValueChanged(eventargs);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Ellipsis, Combo, Glyph, Close, Delete, OK, Plus, Minus, Search, Clear, DropDown }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum CheckStyles { Standard, Radio, UserDefined }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 
     public partial class EditorButton
     {
@@ -265,6 +364,22 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+    /// <summary>Items of a ComboBoxEdit: the items of its list.</summary>
+    public partial class ComboBoxItemCollection
+    {
+        readonly ComboBox.ObjectCollection m_items;
+        public ComboBoxItemCollection(ComboBox.ObjectCollection items) { m_items = items; }
+        public int Count { get { return m_items.Count; } }
+        public object this[int index] { get { return m_items[index]; } }
+        public void Add(object item) { m_items.Add(item); }
+        public void AddRange(object[] items) { m_items.AddRange(items); }
+        public int IndexOf(object item) { return m_items.IndexOf(item); }
+    }
+
+    public partial class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+    }
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -292,6 +407,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public partial class RepositoryItemCollection : List<RepositoryItem>
     {
+        /// <summary>Adds a new repository item of the named editor ("CheckEdit").</summary>
+        public RepositoryItem Add(string editorName)
+        {
+            RepositoryItem item = editorName == "CheckEdit" ? new RepositoryItemCheckEdit() : new RepositoryItem();
+            Add(item);
+            return item;
+        }
     }
 
     public partial class RepositoryItemTextEdit : RepositoryItem
@@ -305,6 +427,7 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public TextEditStyles TextEditStyle { get; set; }
     }
 
     public partial class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
@@ -323,5 +446,31 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemProgressBar : RepositoryItem
     {
     }
+
+    public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        public RepositoryItemComboBox(ComboBox owner) { Items = new ComboBoxItemCollection(owner.Items); }
+        public ComboBoxItemCollection Items { get; }
+    }
+
+    /// <summary>Check editor of a grid column: a click on the column's cell raises CheckedChanged.</summary>
+    public partial class RepositoryItemCheckEdit : RepositoryItem
+    {
+        public event EventHandler CheckedChanged;
+        public string Caption { get; set; }
+        public CheckStyles CheckStyle { get; set; }
+        public Image PictureChecked { get; set; }
+        internal bool HasCheckedChanged { get { return CheckedChanged != null; } }
+        internal void RaiseCheckedChanged() { CheckedChanged?.Invoke(this, EventArgs.Empty); }
+    }
 }
 
+namespace DevExpress.XtraEditors.Container
+{
+    /// <summary>Base of the controls that hold repository items (the grid).</summary>
+    public partial class EditorContainer
+    {
+        public EditorContainer(RepositoryItemCollection repositoryItems) { RepositoryItems = repositoryItems; }
+        public RepositoryItemCollection RepositoryItems { get; }
+    }
+}

@@ -1,6 +1,14 @@
 // Stand-in for the DevExpress WinForms suite (not served by any registry): DevExpress.XtraGrid.
 // GridControl shows and edits its DataSource through a DataGridView; GridView answers the calls
-// the forms make on it (row handles are the DataGridView's row indexes).
+// the forms make on it (row handles are the DataGridView's row indexes). GridView raises RowStyle
+// before a row is painted and colours the row with the BackColor the handler sets; RowCellStyle
+// colours single cells; its preview field shows as the last column. A view grouped by its first
+// SortInfo column (GroupCount 1) answers group rows (handles -1, -2, ...) and their children;
+// unbound Boolean columns show as check boxes whose values come from CustomUnboundColumnData;
+// ExportToXlsx writes the view's rows with ClosedXML. A grid's detail view (LevelTree node of a
+// DataRelation) is a second grid under the main one showing the child rows of the focused row;
+// views raise FocusedRowChanged when another row takes the focus, and a click on a column whose
+// check editor has CheckedChanged handlers raises it (the handler sets the value).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,11 +16,17 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
+using DevExpress.Data;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Container;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid
 {
@@ -127,6 +141,148 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        GridLevelNode m_levelTree;
+        bool m_hooked;
+        readonly List<KeyValuePair<GridLevelNode, GridControl>> m_details = new List<KeyValuePair<GridLevelNode, GridControl>>();
+        DataRow m_detailParent;
+
+        public GridLevelNode LevelTree
+        {
+            get { return m_levelTree ?? (m_levelTree = new GridLevelNode { Owner = this }); }
+        }
+
+        public static explicit operator EditorContainer(GridControl grid)
+        {
+            return new EditorContainer(grid.RepositoryItems);
+        }
+
+        /// <summary>Writes the view's rows to an .xlsx file.</summary>
+        public void ExportToXlsx(string filePath, XlsxExportOptions options)
+        {
+            (MainView as GridView).ExportToXlsx(filePath);
+        }
+
+        /// <summary>Writes the view to an .xls file. Declared for the screen's export.</summary>
+        public void ExportToXls(string filePath, XlsExportOptionsEx options)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>Puts the node's view in a grid under the main one, which shows the rows of the
+        /// relation RelationName of the main view's focused row.</summary>
+        internal void AddDetail(GridLevelNode node)
+        {
+            GridControl detail = new GridControl { Dock = DockStyle.Bottom, Height = 150, Name = node.RelationName };
+            detail.MainView = node.LevelTemplate;
+            if (node.LevelTemplate is GridView view) view.IsDetailView = true;
+            Controls.Add(detail);
+            m_details.Add(new KeyValuePair<GridLevelNode, GridControl>(node, detail));
+            Hook();
+        }
+
+        /// <summary>Follows the focus and the clicks of the main grid once.</summary>
+        internal void Hook()
+        {
+            if (m_hooked) return;
+            m_hooked = true;
+            Grid.CurrentCellChanged += delegate { SetCheckColumns(); OnFocusedRow(); };
+            Grid.DataBindingComplete += delegate { SetCheckColumns(); OnFocusedRow(); };
+            Grid.CellMouseDown += delegate { SetCheckColumns(); };
+            Grid.CellClick += Grid_CellClick;
+            SetCheckColumns();
+        }
+
+        void OnFocusedRow()
+        {
+            (MainView as GridView)?.CheckFocusedRow();
+            DataRow parent = (MainView as GridView)?.GetFocusedDataRow();
+            if (parent == m_detailParent && parent != null) return;
+            m_detailParent = parent;
+            foreach (KeyValuePair<GridLevelNode, GridControl> d in m_details)
+            {
+                bool related = parent != null && parent.Table.ChildRelations.Contains(d.Key.RelationName);
+                d.Value.DataSource = related ? parent.Table.DefaultView.Cast<DataRowView>().First(v => v.Row == parent).CreateChildView(d.Key.RelationName) : null;
+            }
+        }
+
+        RepositoryItemCheckEdit CheckEditor(int columnIndex)
+        {
+            if (columnIndex < 0) return null;
+            return (MainView as GridView)?.Columns[Grid.Columns[columnIndex].DataPropertyName]?.ColumnEdit as RepositoryItemCheckEdit;
+        }
+
+        /// <summary>The grid leaves the cells of handled check editors to the handlers.</summary>
+        void SetCheckColumns()
+        {
+            foreach (DataGridViewColumn c in Grid.Columns)
+            {
+                RepositoryItemCheckEdit edit = CheckEditor(c.Index);
+                if (edit != null && edit.HasCheckedChanged) c.ReadOnly = true;
+            }
+        }
+
+        void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            RepositoryItemCheckEdit edit = CheckEditor(e.ColumnIndex);
+            if (e.RowIndex < 0 || edit == null || !edit.HasCheckedChanged) return;
+            edit.RaiseCheckedChanged();
+            Grid.InvalidateRow(e.RowIndex);
+        }
+    }
+
+    public partial class GridSummaryItem
+    {
+        public SummaryItemType SummaryType { get; set; }
+        public string FieldName { get; set; }
+        public string DisplayFormat { get; set; }
+    }
+
+    public partial class GridColumnSummaryItem : GridSummaryItem
+    {
+        public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName;
+            DisplayFormat = displayFormat;
+        }
+    }
+
+    public partial class GridGroupSummaryItem : GridSummaryItem
+    {
+        public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName;
+            DisplayFormat = displayFormat;
+        }
+    }
+
+    /// <summary>A level of the grid: the view that shows the rows of a relation of the level above.</summary>
+    public partial class GridLevelNode
+    {
+        internal GridControl Owner;
+
+        public GridLevelNode() { Nodes = new GridLevelNodeCollection(this); }
+        public string RelationName { get; set; }
+        public BaseView LevelTemplate { get; set; }
+        public GridLevelNodeCollection Nodes { get; }
+    }
+
+    public partial class GridLevelNodeCollection : List<GridLevelNode>
+    {
+        readonly GridLevelNode m_parent;
+        public GridLevelNodeCollection(GridLevelNode parent) { m_parent = parent; }
+
+        /// <summary>Adds the levels; under the grid's top level each gets its detail grid.</summary>
+        public new void AddRange(IEnumerable<GridLevelNode> nodes)
+        {
+            foreach (GridLevelNode node in nodes)
+            {
+                Add(node);
+                m_parent.Owner?.AddDetail(node);
+            }
+        }
     }
 }
 
@@ -165,6 +321,9 @@ namespace DevExpress.XtraGrid.Columns
         public object Tag { get; set; }
         public GridView View { get; internal set; }
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
+
+        public List<GridSummaryItem> Summary { get; } = new List<GridSummaryItem>();
+        public UnboundColumnType UnboundType { get; set; }
     }
 
     public partial class GridColumnCollection : List<GridColumn>
@@ -197,6 +356,18 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn ColumnByFieldName(string fieldName) { return this[fieldName]; }
     }
+
+    public partial class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
+        {
+            Column = column;
+            SortOrder = sortOrder;
+        }
+
+        public GridColumn Column { get; }
+        public ColumnSortOrder SortOrder { get; }
+    }
 }
 
 namespace DevExpress.XtraGrid.Views.Base
@@ -210,6 +381,66 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     public partial class ColumnView : BaseView
+    {
+    }
+
+    public partial class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int PrevFocusedRowHandle { get; }
+        public int FocusedRowHandle { get; }
+    }
+
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public partial class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            CellValue = cellValue;
+        }
+
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public partial class CustomColumnDataEventArgs : EventArgs
+    {
+        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        {
+            Column = column;
+            ListSourceRowIndex = listSourceRowIndex;
+            Row = row;
+            Value = value;
+            IsGetData = isGetData;
+        }
+
+        public GridColumn Column { get; }
+        public int ListSourceRowIndex { get; }
+        public object Row { get; }
+        public object Value { get; set; }
+        public bool IsGetData { get; }
+        public bool IsSetData { get { return !IsGetData; } }
+    }
+
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    /// <summary>Layout information of a grid view; the stand-in keeps none.</summary>
+    public partial class GridViewInfo
     {
     }
 }
@@ -229,6 +460,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
+        public bool ShowPreview { get; set; }
+        public bool AutoCalcPreviewLineCount { get; set; }
     }
 
     public partial class GridOptionsBehavior
@@ -237,6 +470,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ReadOnly { get; set; }
         public bool AllowAddRows { get; set; } = true;
         public bool AllowDeleteRows { get; set; } = true;
+        public bool AutoPopulateColumns { get; set; } = true;
     }
 
     public partial class GridView : ColumnView
@@ -334,8 +568,328 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
         }
+
+        RowStyleEventHandler m_rowStyle;
+        string m_previewFieldName;
+
+        public int GroupCount { get; set; }
+        public List<GridSummaryItem> GroupSummary { get; } = new List<GridSummaryItem>();
+        public List<GridColumnSortInfo> SortInfo { get; } = new List<GridColumnSortInfo>();
+
+        /// <summary>Field shown under each row while OptionsView.ShowPreview is on; here its
+        /// column is shown last, from the first time the grid gets a data source.</summary>
+        public string PreviewFieldName
+        {
+            get { return m_previewFieldName; }
+            set
+            {
+                if (m_previewFieldName == null && Grid != null) Grid.DataSourceChanged += delegate { ShowPreviewColumn(); };
+                m_previewFieldName = value;
+            }
+        }
+
+        void ShowPreviewColumn()
+        {
+            GridColumn c = Columns[m_previewFieldName];
+            if (OptionsView.ShowPreview && c != null && !c.Visible)
+            {
+                c.Visible = true;
+                c.VisibleIndex = Columns.Count;
+            }
+        }
+
+        /// <summary>Raised before each row is painted. Subscribe after the view is the grid
+        /// control's MainView, as the designers do.</summary>
+        public event RowStyleEventHandler RowStyle
+        {
+            add
+            {
+                if (m_rowStyle == null && Grid != null) Grid.RowPrePaint += Grid_RowPrePaint;
+                m_rowStyle += value;
+            }
+            remove { m_rowStyle -= value; }
+        }
+
+        void Grid_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            RowStyleEventArgs args = new RowStyleEventArgs(e.RowIndex);
+            m_rowStyle?.Invoke(this, args);
+            DataGridViewCellStyle style = Grid.Rows[e.RowIndex].DefaultCellStyle;
+            if (style.BackColor != args.Appearance.BackColor) style.BackColor = args.Appearance.BackColor;
+        }
+
+        /// <summary>Value of the row's field; null when there is no such row.</summary>
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            return GetDataRow(rowHandle)?[fieldName];
+        }
+
+        FocusedRowChangedEventHandler m_focusedRowChanged;
+        DataRow m_focusedRow;
+        int m_focusedHandle = InvalidRowHandle;
+
+        /// <summary>True for the view of a detail level (the rows of a relation).</summary>
+        public bool IsDetailView { get; internal set; }
+
+        /// <summary>Raised when another row takes the focus, also when the grid is bound. Subscribe
+        /// after the view is the grid control's MainView or a level's template.</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged
+        {
+            add
+            {
+                GridControl?.Hook();
+                m_focusedRowChanged += value;
+            }
+            remove { m_focusedRowChanged -= value; }
+        }
+
+        internal void CheckFocusedRow()
+        {
+            DataRow row = GetFocusedDataRow();
+            if (row == m_focusedRow) return;
+            int previous = m_focusedHandle;
+            m_focusedRow = row;
+            m_focusedHandle = FocusedRowHandle;
+            m_focusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, m_focusedHandle));
+        }
+
+        RowCellStyleEventHandler m_rowCellStyle;
+        CustomColumnDataEventHandler m_unboundData;
+        bool m_hooked;
+
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+        public BorderStyles BorderStyle { get; set; }
+
+        /// <summary>Raised for each cell before it is painted; the BackColor and ForeColor set in
+        /// its Appearance colour that cell.</summary>
+        public event RowCellStyleEventHandler RowCellStyle
+        {
+            add { Hook(); m_rowCellStyle += value; }
+            remove { m_rowCellStyle -= value; }
+        }
+
+        /// <summary>Asks for (IsGetData) and hands over (IsSetData) the values of unbound columns.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData
+        {
+            add { Hook(); m_unboundData += value; }
+            remove { m_unboundData -= value; }
+        }
+
+        /// <summary>Number of data rows (group rows not counted).</summary>
+        public int DataRowCount
+        {
+            get { DataGridView g = Grid; return g == null ? 0 : g.Rows.Count; }
+        }
+
+        public bool IsDataRow(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < DataRowCount;
+        }
+
+        public bool IsGroupRow(int rowHandle)
+        {
+            return rowHandle < 0 && -rowHandle <= Groups().Count;
+        }
+
+        /// <summary>The data row's DataRowView; null for a group row or no row.</summary>
+        public object GetRow(int rowHandle)
+        {
+            return IsDataRow(rowHandle) ? Grid.Rows[rowHandle].DataBoundItem : null;
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            return GetRowCellValue(rowHandle, column.FieldName);
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        {
+            DataRow row = GetDataRow(rowHandle);
+            if (row != null) row[fieldName] = value ?? DBNull.Value;
+        }
+
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            SetRowCellValue(rowHandle, column.FieldName, value);
+        }
+
+        public void PostEditor()
+        {
+            GridControl?.PostEditor();
+        }
+
+        public GridViewInfo GetViewInfo()
+        {
+            return new GridViewInfo();
+        }
+
+        /// <summary>The column the view is grouped by: the first of SortInfo while GroupCount is
+        /// set (one grouping level).</summary>
+        GridColumn GroupColumn
+        {
+            get { return GroupCount > 0 && SortInfo.Count > 0 ? SortInfo[0].Column : null; }
+        }
+
+        /// <summary>The data row handles of each group, groups in the order their first row shows.</summary>
+        List<List<int>> Groups()
+        {
+            List<List<int>> groups = new List<List<int>>();
+            GridColumn column = GroupColumn;
+            if (column == null || Grid == null) return groups;
+            Dictionary<string, List<int>> byKey = new Dictionary<string, List<int>>();
+            for (int h = 0; h < DataRowCount; h++)
+            {
+                string key = Convert.ToString(GetRowCellValue(h, column.FieldName));
+                if (!byKey.TryGetValue(key, out List<int> children))
+                {
+                    children = new List<int>();
+                    byKey.Add(key, children);
+                    groups.Add(children);
+                }
+                children.Add(h);
+            }
+            return groups;
+        }
+
+        /// <summary>Number of group rows, each shown above its children.</summary>
+        int GroupRowCount
+        {
+            get { return Groups().Count; }
+        }
+
+        public int GetChildRowCount(int groupRowHandle)
+        {
+            return IsGroupRow(groupRowHandle) ? Groups()[-groupRowHandle - 1].Count : 0;
+        }
+
+        public int GetChildRowHandle(int groupRowHandle, int childIndex)
+        {
+            if (!IsGroupRow(groupRowHandle)) return InvalidRowHandle;
+            List<int> children = Groups()[-groupRowHandle - 1];
+            return childIndex >= 0 && childIndex < children.Count ? children[childIndex] : InvalidRowHandle;
+        }
+
+        /// <summary>Handle of the row shown at that index: each group row, then its children.</summary>
+        public int GetVisibleRowHandle(int rowVisibleIndex)
+        {
+            List<List<int>> groups = Groups();
+            if (groups.Count == 0) return rowVisibleIndex >= 0 && rowVisibleIndex < DataRowCount ? rowVisibleIndex : InvalidRowHandle;
+            int index = 0;
+            for (int i = 0; i < groups.Count; i++)
+            {
+                if (index++ == rowVisibleIndex) return -i - 1;
+                foreach (int h in groups[i])
+                    if (index++ == rowVisibleIndex) return h;
+            }
+            return InvalidRowHandle;
+        }
+
+        /// <summary>Writes the visible bound columns (captions on the first line) and the data rows
+        /// to an Excel workbook.</summary>
+        public void ExportToXlsx(string filePath)
+        {
+            PostEditor();
+            List<GridColumn> columns = Columns.Where(c => c.Visible && c.UnboundType == UnboundColumnType.Bound).OrderBy(c => c.VisibleIndex).ToList();
+            using (XLWorkbook book = new XLWorkbook())
+            {
+                IXLWorksheet sheet = book.Worksheets.Add(string.IsNullOrEmpty(Name) ? "Hoja1" : Name);
+                for (int c = 0; c < columns.Count; c++)
+                    sheet.Cell(1, c + 1).Value = columns[c].GetCaption();
+                for (int h = 0; h < DataRowCount; h++)
+                {
+                    DataRow row = GetDataRow(h);
+                    for (int c = 0; c < columns.Count; c++)
+                    {
+                        if (row == null || !row.Table.Columns.Contains(columns[c].FieldName)) continue;
+                        object value = row[columns[c].FieldName];
+                        sheet.Cell(h + 2, c + 1).Value = XLCellValue.FromObject(value == DBNull.Value ? null : value);
+                    }
+                }
+                book.SaveAs(filePath);
+            }
+        }
+
+        /// <summary>Joins the DataGridView's events that the unbound columns and RowCellStyle
+        /// need. Subscribe after the view is the grid control's MainView, as the designers do.</summary>
+        void Hook()
+        {
+            DataGridView g = Grid;
+            if (m_hooked || g == null) return;
+            m_hooked = true;
+            g.DataBindingComplete += delegate { ShowUnboundColumns(); };
+            g.CellValueNeeded += Grid_CellValueNeeded;
+            g.CellValuePushed += Grid_CellValuePushed;
+            g.CellFormatting += Grid_CellFormatting;
+            g.CurrentCellDirtyStateChanged += delegate
+            {
+                if (g.IsCurrentCellDirty && UnboundColumn(g.CurrentCell.ColumnIndex) != null) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
+        }
+
+        GridColumn UnboundColumn(int columnIndex)
+        {
+            DataGridViewColumn dc = columnIndex >= 0 ? Grid.Columns[columnIndex] : null;
+            return dc == null ? null : Columns.Find(c => c.UnboundType != UnboundColumnType.Bound && "unbound" + c.FieldName == dc.Name);
+        }
+
+        /// <summary>Adds a check box column for each unbound Boolean column at its place, named by
+        /// its field as the shared column handling finds it.</summary>
+        void ShowUnboundColumns()
+        {
+            DataGridView g = Grid;
+            foreach (GridColumn c in Columns.Where(c => c.UnboundType == UnboundColumnType.Boolean))
+            {
+                if (g.Columns["unbound" + c.FieldName] != null) continue;
+                DataGridViewColumn dc = new DataGridViewCheckBoxColumn { Name = "unbound" + c.FieldName, DataPropertyName = c.FieldName, HeaderText = c.GetCaption(), Width = 50, Visible = c.Visible };
+                g.Columns.Insert(Math.Max(0, Math.Min(c.VisibleIndex, g.Columns.Count)), dc);
+                g.VirtualMode = true;
+            }
+        }
+
+        void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridColumn c = UnboundColumn(e.ColumnIndex);
+            if (c == null || !IsDataRow(e.RowIndex)) return;
+            CustomColumnDataEventArgs args = new CustomColumnDataEventArgs(c, e.RowIndex, GetRow(e.RowIndex), null, true);
+            m_unboundData?.Invoke(this, args);
+            e.Value = args.Value ?? false;
+        }
+
+        void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridColumn c = UnboundColumn(e.ColumnIndex);
+            if (c == null || !IsDataRow(e.RowIndex)) return;
+            m_unboundData?.Invoke(this, new CustomColumnDataEventArgs(c, e.RowIndex, GetRow(e.RowIndex), e.Value, false));
+        }
+
+        void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (m_rowCellStyle == null || !IsDataRow(e.RowIndex) || e.ColumnIndex < 0) return;
+            GridColumn c = Columns[Grid.Columns[e.ColumnIndex].DataPropertyName];
+            if (c == null) return;
+            RowCellStyleEventArgs args = new RowCellStyleEventArgs(e.RowIndex, c, e.Value);
+            m_rowCellStyle(this, args);
+            if (!args.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = e.CellStyle.SelectionBackColor = args.Appearance.BackColor;
+            if (!args.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = args.Appearance.ForeColor;
+        }
+    }
+
+    public partial class RowStyleEventArgs : EventArgs
+    {
+        public RowStyleEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool HighPriority { get; set; }
+    }
+
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+
+    public partial class GridOptionsPrint
+    {
+        public bool PrintFooter { get; set; } = true;
+        public bool UsePrintStyles { get; set; } = true;
+        public bool AutoWidth { get; set; } = true;
+        public bool ExpandAllDetails { get; set; }
+        public bool ExpandAllGroups { get; set; } = true;
     }
 }
-
-
-

@@ -52,6 +52,8 @@ namespace DevExpress.XtraLayout
     {
         public LayoutControlGroup Root { get; set; }
         public bool AllowCustomizationMenu { get; set; }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+        public OptionsView OptionsView { get; } = new OptionsView();
 
         public void BeginInit() { }
 
@@ -86,6 +88,16 @@ namespace DevExpress.XtraLayout
                 if (c.Parent != this) Controls.Add(c);
             }
         }
+    }
+
+    public partial class OptionsCustomizationForm
+    {
+        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+    }
+
+    public partial class OptionsView
+    {
+        public bool UseDefaultDragAndDropRendering { get; set; }
     }
 }
 
