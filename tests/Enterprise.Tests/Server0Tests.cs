@@ -203,6 +203,8 @@ namespace Enterprise.Tests
             main.WindowState = FormWindowState.Minimized;
             Ui.Pump(200);
             Assert.False(main.Visible);
+            // Without an icon the tray shows nothing to open the menu from.
+            Assert.NotNull(Field<NotifyIcon>(main, "notifyIcon").Icon);
             ContextMenuStrip tray = Field<ContextMenuStrip>(main, "contextMenuStrip");
             tray.Items.Cast<ToolStripItem>().First(i => i.Text == "Abrir Interfaz [Server 0]").PerformClick();
             Ui.Pump(200);
