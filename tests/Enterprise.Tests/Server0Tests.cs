@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -221,6 +222,33 @@ namespace Enterprise.Tests
             Assert.True(main.Visible);
             Close(main);
             Assert.False(main.Visible);
+        }
+
+        [Fact]
+        public void SalirConfirmedEndsTheProgramEachTime()
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server0.exe");
+            for (int i = 0; i < 3; i++)
+            {
+                using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Dir, UseShellExecute = false }))
+                {
+                    try
+                    {
+                        string window = Ui.Xdotool("search --sync --limit 1 --name \"^Server \\[0\\] v2.0$\"");
+                        Thread.Sleep(1500);
+                        // "Salir" is the toolbar's last button, at the window's right end.
+                        int width = int.Parse(Ui.Xdotool("getwindowgeometry --shell " + window).Split('\n').First(l => l.StartsWith("WIDTH=")).Substring(6));
+                        Ui.Xdotool("mousemove --window " + window + " " + (width - 25) + " 13 click 1");
+                        string question = Ui.Xdotool("search --sync --limit 1 --name \"^Pregunta$\"");
+                        Ui.Xdotool("windowactivate --sync " + question + " key Return");
+                        Assert.True(server.WaitForExit(10000), "the program still runs after Salir, try " + (i + 1));
+                    }
+                    finally
+                    {
+                        if (!server.HasExited) server.Kill();
+                    }
+                }
+            }
         }
 
         [Fact]

@@ -144,6 +144,18 @@ namespace Enterprise.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
+        /// <summary>Runs xdotool (the X server's real mouse and keys) and gives its output; fails after 20 s.</summary>
+        public static string Xdotool(string arguments)
+        {
+            using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = xdotool.StandardOutput.ReadToEndAsync();
+                if (!xdotool.WaitForExit(20000)) xdotool.Kill();
+                Assert.True(xdotool.HasExited && xdotool.ExitCode == 0, "xdotool " + arguments);
+                return output.Result.Trim();
+            }
+        }
+
         /// <summary>Types into an editor: focuses it, sets its text, and moves on.</summary>
         public static void Type(Control editor, string text)
         {
