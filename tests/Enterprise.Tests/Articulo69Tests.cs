@@ -136,13 +136,34 @@ namespace Enterprise.Tests
         {
             Form screen = Abrir("69B");
             Find<DevExpress.XtraTab.XtraTabControl>(screen, "xtraTabControl1").SelectedIndex = 1;
-            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "BBB020202BBB\r\nZZZ990909ZZZ");
+            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "BBB020202BBB\nZZZ990909ZZZ");
             Verificar(screen);
 
             DataGridView grid = Grid(screen, "gridControl2");
             Assert.Equal(new[] { "BBB020202BBB" }, Rows(grid, "RFC"));
             Assert.Equal(new[] { "Proveedores" }, Rows(grid, "Origen"));
             Assert.Equal(0, Sql("SELECT * FROM articulo69b").Rows.Count);
+        }
+
+        [Fact]
+        public void EachTypedLineOfTheListIsOneRFCForVerificarBuscarAndTheStatus()
+        {
+            Guardar69("AAA010101AAA", "No localizados", null, "", "Proveedores");
+            Guardar69("CCC030303CCC", "Firmes", null, "", "Clientes");
+            Form screen = Abrir();
+            Find<DevExpress.XtraTab.XtraTabControl>(screen, "xtraTabControl1").SelectedIndex = 1;
+            // Mono's multiline TextBox ends a typed line with LF alone.
+            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "AAA010101AAA\nCCC030303CCC\nZZZ990909ZZZ");
+            Find<SimpleButton>(screen, "simpleButton1").PerformClick();
+            Assert.Equal(new[] { "AAA010101AAA", "CCC030303CCC" }, Rows(Grid(screen, "gridControl2"), "RFC"));
+
+            ClickCell(Grid(screen, "gridControl2"), 1, "Marcar");
+            using (new Ui().Answer("Yes")) Ui.Click(screen, "Concluido");
+            Assert.Equal(new[] { "AAA010101AAA|", "CCC030303CCC|Concluido" }, Sql("SELECT RFC, EstatusInvestigacion FROM articulo69 ORDER BY RFC").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(new[] { "AAA010101AAA", "CCC030303CCC" }, Rows(Grid(screen, "gridControl2"), "RFC"));
+
+            Verificar(screen);
+            Assert.Equal("3|2", string.Join("|", Sql("SELECT TotalVericacion, CantidadEncontrados FROM historial_verificacion_articulo69").Rows[0].ItemArray));
         }
 
         [Fact]

@@ -380,10 +380,10 @@ namespace AuditaNET.Forms.Articulo69
             try
             {
                 ba69B = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69.CLS_Articulo69B_BAL();
-                // The split is on CRLF only, and empty entries are kept. A trailing line break or
+                // The split is on CR LF or LF, and empty entries are kept. A trailing line break or
                 // a blank line therefore adds an empty string that is sent to the service and
                 // counted in Total_A_Verificar.
-                Lista = textBoxListaEFC.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                Lista = textBoxListaEFC.Text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
                 FacturakService serv;
                 Articulo69Bresponse response = new Articulo69Bresponse();
@@ -595,7 +595,7 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         // The typed list is rebuilt as a quoted list, with quotes doubled, so that
                         // the RFCs of the current list can be reloaded after the status change.
-                        string[] Lista = textBoxListaEFC.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                        string[] Lista = textBoxListaEFC.Text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
                         for (int i = 0; i < Lista.Length; i++)
                         {

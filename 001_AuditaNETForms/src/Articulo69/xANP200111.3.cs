@@ -211,9 +211,9 @@ namespace AuditaNET.Forms.Articulo69
                 mx.com.dalvatix.www.DalvatixService FService;
                 mx.com.dalvatix.www.Articulo69response response;
 
-                // The typed list is split on CRLF only. Blank lines and surrounding spaces stay as
+                // The typed list is split on CR LF or LF. Blank lines and surrounding spaces stay as
                 // entries and are each sent to the service as an RFC.
-                parametros = textBoxListaEFC.Text.Split(new string[] {"\r\n"}, StringSplitOptions.None);
+                parametros = textBoxListaEFC.Text.Split(new string[] {"\r\n", "\n"}, StringSplitOptions.None);
                 FService = new mx.com.dalvatix.www.DalvatixService();
 
                 gridData = (DataTable) gridControl2.DataSource;

@@ -679,9 +679,10 @@ namespace AuditaNET.Forms.Articulo69
             gridControl1.DataSource = null;
             string ListQueryEFC = string.Empty;
             string[] sEFC;
-            // Splitting without RemoveEmptyEntries keeps blank lines. "A\r\nB\r\n" yields
+            // Lines end in CR LF, or LF as typed on Mono. Splitting without RemoveEmptyEntries keeps
+            // blank lines. "A\r\nB\r\n" yields
             // 'A','B','' in the list.
-            string[] sep = { "\r\n" };
+            string[] sep = { "\r\n", "\n" };
 
             sEFC = textBoxListaEFC.Text.Split(sep, StringSplitOptions.None);
             if (!string.IsNullOrEmpty(textBoxListaEFC.Text) && sEFC != null && sEFC.Length > 0)
