@@ -824,6 +824,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (g.IsCurrentCellDirty && UnboundColumn(g.CurrentCell.ColumnIndex) != null) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
+            // Mono raises no CurrentCellDirtyStateChanged for a mouse click on a check box.
+            g.CellContentClick += (s, e) => { if (UnboundColumn(e.ColumnIndex) != null) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
         }
 
         GridColumn UnboundColumn(int columnIndex)

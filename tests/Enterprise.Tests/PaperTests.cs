@@ -128,6 +128,27 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "AV:5", "AR:5", "AR:5", "AC:", "BV:1" }, State(screen));
         }
         [Fact]
+        public void AMouseTickCountsForTheTemplateButtonClickedRightAfter()
+        {
+            Row("A", "V", 6, plantilla: 1);
+            Row("B", "V", 6, plantilla: 1);
+            Form screen = Start("xANP100017");
+            DataGridView grid = Grid(screen);
+            int row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DoctodePago39"].Value == "B").Index;
+            Rectangle box = grid.GetCellDisplayRectangle(grid.Columns["unboundCheckMarkSelection"].Index, row, false);
+            Point at = grid.PointToScreen(new Point(box.X + box.Width / 2, box.Y + box.Height / 2));
+            Ui.Xdotool("mousemove " + at.X + " " + at.Y + " click 1");
+            Ui.Pump(300);
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Ui.Click(screen, "Plantilla 02");
+                Ui.Pump(300);
+                Assert.Empty(ui.Messages);
+            }
+            Assert.Equal(new[] { "AV:1", "BV:2" }, State(screen));
+        }
+
+        [Fact]
         public void EnviarNotificacionesMailsEachMarkedDocumentAndListsTheResults()
         {
             Row("A", "V", 6, correo: "ventas@a.example", plantilla: 2);
