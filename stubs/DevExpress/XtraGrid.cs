@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using DevExpress.Data;
@@ -113,6 +114,9 @@ namespace DevExpress.XtraGrid
             {
                 m_dataSource = value;
                 (m_mainView as GridView)?.PrepareGrid();
+                // Mono's DataGridView keeps the index of its first scrolled column when its columns
+                // go, and its next paint reads past them: the rebinding starts unscrolled.
+                typeof(DataGridView).GetField("first_col_index", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(Grid, 0);
                 Grid.DataSource = value;
                 (m_mainView as GridView)?.ApplyColumns();
                 ShowNewItemRow();

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AuditaNET;
 using AuditaNET.Forms.ERP;
@@ -111,6 +113,44 @@ namespace Enterprise.Tests
             Assert.True(grid.Columns["Observaciones"].Visible);
             Assert.Empty(Directory.GetFiles(dirs[0]));
             Assert.Equal(new[] { "a.txt", "b.txt" }, Directory.GetFiles(Path.Combine(dirs[2], Day)).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void CargarAgainAfterScrollingAndSortingByAHeaderShowsTheNewRows()
+        {
+            string[] dirs = Config();
+            File.WriteAllLines(Path.Combine(dirs[0], "a.txt"), new[] { Line("AAA010101AAA"), Line("BBB020202BBB") });
+            Form screen = Start("xERP120010");
+            Ui.Click(screen, "Cargar Registros");
+            DataGridView grid = Ui.Find<DataGridView>(screen).First();
+            Ui.Pump(300);
+            // The mouse pages the grid right on its scroll bar, then sorts by a header.
+            HScrollBar bar = grid.Controls.OfType<HScrollBar>().First();
+            Point page = bar.PointToScreen(new Point(bar.Width - 40, bar.Height / 2));
+            Rectangle header = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Displayed).Index, -1, false);
+            Point sort = grid.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+            Ui.Xdotool("mousemove " + page.X + " " + page.Y + " click 1 sleep 0.3 mousemove " + sort.X + " " + sort.Y + " click 1");
+            Ui.Pump(300);
+            Assert.NotNull(grid.SortedColumn);
+
+            List<Exception> errors = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                // The input folder is empty now: its files were moved by the first load.
+                Ui.Click(screen, "Cargar Registros");
+                Ui.Pump(300);
+                File.WriteAllLines(Path.Combine(dirs[0], "b.txt"), new[] { Line("CCC030303CCC") });
+                Ui.Click(screen, "Cargar Registros");
+                Ui.Pump(300);
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "CCC030303CCC" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["RFCEmisor"].Value));
         }
 
         [Fact]
