@@ -14,14 +14,9 @@ namespace Server0
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             MainForm form = new MainForm();
-            // On Mono the tray icon is not disposed with the form's components, and the DoEvents of
-            // the clock's timer can take the quit message posted while a close is confirmed: once
-            // the window is closed, the icon goes and the loop ends when it is next idle.
-            form.FormClosed += delegate
-            {
-                form.notifyIcon.Dispose();
-                Application.Idle += delegate { Application.ExitThread(); };
-            };
+            // On Mono the DoEvents of the clock's timer can take the quit message posted while a
+            // close is confirmed: once the window is closed, the loop ends when it is next idle.
+            form.FormClosed += delegate { Application.Idle += delegate { Application.ExitThread(); }; };
             form.Show();
             Application.Run();
         }

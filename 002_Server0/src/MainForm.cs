@@ -627,6 +627,9 @@ namespace Server0
             this.abrirInterfazServer0ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cerrarInterfazServer0ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
+            // Mono's NotifyIcon does not join the container it is given: joined here, the form's
+            // Dispose disposes it, not the finalizer thread.
+            this.components.Add(this.notifyIcon);
             this.DeletebarLargeButtonItem = new DevExpress.XtraBars.BarLargeButtonItem();
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.LargeImageCollection)).BeginInit();

@@ -234,13 +234,14 @@ namespace Enterprise.Tests
                 {
                     try
                     {
-                        string window = Ui.Xdotool("search --sync --limit 1 --name \"^Server \\[0\\] v2.0$\"");
+                        string window = Ui.Xdotool("search --sync --onlyvisible --limit 1 --name \"^Server \\[0\\] v2.0$\"");
                         Thread.Sleep(1500);
                         // "Salir" is the toolbar's last button, at the window's right end.
                         int width = int.Parse(Ui.Xdotool("getwindowgeometry --shell " + window).Split('\n').First(l => l.StartsWith("WIDTH=")).Substring(6));
                         Ui.Xdotool("mousemove --window " + window + " " + (width - 25) + " 13 click 1");
-                        string question = Ui.Xdotool("search --sync --limit 1 --name \"^Pregunta$\"");
-                        Ui.Xdotool("windowactivate --sync " + question + " key Return");
+                        // The question is answered with Enter once it has the keyboard.
+                        string question = Ui.Xdotool("search --sync --onlyvisible --limit 1 --name \"^Pregunta$\"");
+                        Ui.Xdotool("windowactivate --sync " + question + " sleep 0.5 key Return");
                         Assert.True(server.WaitForExit(10000), "the program still runs after Salir, try " + (i + 1));
                     }
                     finally
