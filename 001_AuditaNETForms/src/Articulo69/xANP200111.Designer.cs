@@ -68,6 +68,9 @@ namespace AuditaNET.Forms.Articulo69
             this.repositoryItemCheckEditMarcarIndividual = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.repositoryItemCheckEditMarcarFactura = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
             this.VerificationNotifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
+            // Mono's NotifyIcon does not join the container it is given: joined here, the form's
+            // Dispose disposes it, not the finalizer thread.
+            this.components.Add(this.VerificationNotifyIcon);
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.splashScreenManager1 = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(WaitForm1), true, true);
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
