@@ -228,6 +228,8 @@ namespace Enterprise.Tests
         public void SalirConfirmedEndsTheProgramEachTime()
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server0.exe");
+            // The windows that earlier tests closed leave the screen once this process's X queue is sent.
+            Ui.Pump(300);
             for (int i = 0; i < 3; i++)
             {
                 using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { WorkingDirectory = Dir, UseShellExecute = false }))
@@ -238,7 +240,7 @@ namespace Enterprise.Tests
                         Thread.Sleep(1500);
                         // "Salir" is the toolbar's last button, at the window's right end.
                         int width = int.Parse(Ui.Xdotool("getwindowgeometry --shell " + window).Split('\n').First(l => l.StartsWith("WIDTH=")).Substring(6));
-                        Ui.Xdotool("mousemove --window " + window + " " + (width - 25) + " 13 click 1");
+                        Ui.Xdotool("windowactivate --sync " + window + " mousemove --window " + window + " " + (width - 25) + " 13 click 1");
                         // The question is answered with Enter once it has the keyboard.
                         string question = Ui.Xdotool("search --sync --onlyvisible --limit 1 --name \"^Pregunta$\"");
                         Ui.Xdotool("windowactivate --sync " + question + " sleep 0.5 key Return");
