@@ -126,11 +126,8 @@ namespace Enterprise.Tests
             Ui.Pump(300);
             // The mouse pages the grid right on its scroll bar, then sorts by a header.
             HScrollBar bar = grid.Controls.OfType<HScrollBar>().First();
-            Point page = bar.PointToScreen(new Point(bar.Width - 40, bar.Height / 2));
-            Rectangle header = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Displayed).Index, -1, false);
-            Point sort = grid.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
-            Ui.Xdotool("mousemove " + page.X + " " + page.Y + " click 1 sleep 0.3 mousemove " + sort.X + " " + sort.Y + " click 1");
-            Ui.Pump(300);
+            Ui.MouseClick(bar, new Rectangle(bar.Width - 40, 0, 0, bar.Height));
+            Ui.MouseClick(grid, grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Displayed).Index, -1, false));
             Assert.NotNull(grid.SortedColumn);
 
             List<Exception> errors = new List<Exception>();

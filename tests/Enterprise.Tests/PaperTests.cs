@@ -135,10 +135,7 @@ namespace Enterprise.Tests
             Form screen = Start("xANP100017");
             DataGridView grid = Grid(screen);
             int row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["DoctodePago39"].Value == "B").Index;
-            Rectangle box = grid.GetCellDisplayRectangle(grid.Columns["unboundCheckMarkSelection"].Index, row, false);
-            Point at = grid.PointToScreen(new Point(box.X + box.Width / 2, box.Y + box.Height / 2));
-            Ui.Xdotool("mousemove " + at.X + " " + at.Y + " click 1");
-            Ui.Pump(300);
+            Ui.MouseClick(grid, grid.GetCellDisplayRectangle(grid.Columns["unboundCheckMarkSelection"].Index, row, false));
             using (Ui ui = new Ui().Answer("OK"))
             {
                 Ui.Click(screen, "Plantilla 02");

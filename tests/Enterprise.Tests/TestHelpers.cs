@@ -156,6 +156,14 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>Clicks the middle of the control's area with the X server's real mouse.</summary>
+        public static void MouseClick(Control control, System.Drawing.Rectangle area)
+        {
+            System.Drawing.Point at = control.PointToScreen(new System.Drawing.Point(area.X + area.Width / 2, area.Y + area.Height / 2));
+            Xdotool("mousemove " + at.X + " " + at.Y + " click 1");
+            Pump(300);
+        }
+
         /// <summary>Types into an editor: focuses it, sets its text, and moves on.</summary>
         public static void Type(Control editor, string text)
         {
