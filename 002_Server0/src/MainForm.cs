@@ -386,11 +386,10 @@ namespace Server0
             m_LastVerifiedSecond = ThisSecond;
             if (ds != null && ds.Tables.Count > 0 && ds.TaskGroup != null && ds.TaskGroup.Rows.Count > 0)
             {
-                // Only the first group row is checked for a null time. A later row with an empty
-                // time reaches DateTime.Parse, and the exception is shown by the timer handler.
-                if (ds.TaskGroup.Rows[0]["ExecutionTime"] != DBNull.Value)
+                // A group without a time is skipped; every other group still runs at its time.
+                foreach (DataRow row in ds.TaskGroup.Rows)
                 {
-                    foreach (DataRow row in ds.TaskGroup.Rows)
+                    if (row["ExecutionTime"] != DBNull.Value)
                     {
                         int idTarea = int.Parse(row["Id"].ToString());
                         DateTime NowTime = DateTime.Now;

@@ -70,11 +70,11 @@ namespace Enterprise.Tests
             Ui.Press(newItem, Keys.Enter);
         }
 
-        static dsConfiguration Group(dsConfiguration ds, string name, DateTime time, int? notification, string exe, string parameters)
+        static dsConfiguration Group(dsConfiguration ds, string name, DateTime? time, int? notification, string exe, string parameters)
         {
             DataRow group = ds.TaskGroup.NewRow();
             group["Name"] = name;
-            group["ExecutionTime"] = time;
+            if (time.HasValue) group["ExecutionTime"] = time.Value;
             if (notification.HasValue) group["MailNotificationId"] = notification.Value;
             ds.TaskGroup.Rows.Add(group);
             ds.Task.Rows.Add(null, group["Id"], name + " programa", exe, parameters);
@@ -191,6 +191,24 @@ namespace Enterprise.Tests
             string[] lines = File.ReadAllLines(log);
             Assert.Contains("Información - Nocturno programa inicia su ejecución.", lines[0]);
             Assert.Contains("Información - Nocturno programa termina su ejecución correctamente.", lines[1]);
+        }
+
+        [Fact]
+        public void AGroupWithoutATimeIsSkippedAndTheTimedGroupAfterItStillRuns()
+        {
+            string script = Script();
+            dsConfiguration ds = Group(new dsConfiguration(), "Sin hora", null, null, script, "sin hora");
+            Group(ds, "Nocturno", DateTime.Now.AddSeconds(3), null, script, "a tiempo").WriteXml(ConfigFile);
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Start();
+                string output = Path.Combine(Path.GetDirectoryName(script), "out.txt");
+                Ui.WaitFor(() => File.Exists(output), 8000);
+                Ui.Pump(1500);
+
+                Assert.Equal(Path.GetDirectoryName(script) + " a tiempo", File.ReadAllText(output).Trim());
+                Assert.Empty(ui.Messages);
+            }
         }
 
         [Fact]
