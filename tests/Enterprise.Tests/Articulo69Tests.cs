@@ -167,6 +167,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AfterVerificarOnTheListTabTheInvoicesTheStatusAndBuscarWork()
+        {
+            Guardar69("AAA010101AAA", "No localizados", null, "", "Proveedores");
+            Guardar69("CCC030303CCC", "Firmes", null, "", "Clientes");
+            Form screen = Abrir("69");
+            Find<DevExpress.XtraTab.XtraTabControl>(screen, "xtraTabControl1").SelectedIndex = 1;
+            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "AAA010101AAA\nCCC030303CCC\nEEE050505EEE");
+            Verificar(screen);
+            DataGridView grid = Grid(screen, "gridControl2");
+            ClickCell(grid, 0, "RFC");
+            Assert.Equal(new[] { "1", "2", "5" }, Rows(Detail(screen, "gridControl2"), "num_doc"));
+
+            ClickCell(grid, 0, "Marcar");
+            using (Ui ui = new Ui().Answer("Yes").Answer("OK"))
+            {
+                Ui.Click(screen, "Concluido");
+                Assert.Equal(new[] { "¿Desea Cambiar al Estatus [Concluido] El RFC seleccionado? " }, ui.Messages);
+            }
+            Assert.Equal(new[] { "AAA010101AAA|Concluido", "CCC030303CCC|" }, Sql("SELECT RFC, EstatusInvestigacion FROM articulo69 ORDER BY RFC").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(new[] { "Concluido", "" }, Rows(Grid(screen, "gridControl2"), "EstatusInvestigacion"));
+
+            Find<SimpleButton>(screen, "simpleButton1").PerformClick();
+            Assert.Equal(new[] { "AAA010101AAA", "CCC030303CCC" }, Rows(Grid(screen, "gridControl2"), "RFC"));
+            Assert.Equal(new[] { "1", "2", "5" }, Rows(Detail(screen, "gridControl2"), "num_doc"));
+
+            screen = Abrir("69B");
+            Find<DevExpress.XtraTab.XtraTabControl>(screen, "xtraTabControl1").SelectedIndex = 1;
+            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "BBB020202BBB");
+            Verificar(screen);
+            Assert.Equal(new[] { "3" }, Rows(Detail(screen, "gridControl2"), "num_doc"));
+        }
+
+        [Fact]
         public void CancelarStopsTheRunAfterTheRFCInProgressAndLogsCancelado()
         {
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (Origen, RFCEmisor, Total) SELECT 'Recibida', 'R' || n, 1 FROM generate_series(1, 400) n");

@@ -488,6 +488,9 @@ namespace AuditaNET.Forms.Articulo69
                         ValidarDatatable = true;
                     }
 
+                    DataRelation relFacturas = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
+                    dsVALIDATIONS.Relations.Add(relFacturas);
+
                     // Row_C counts the entries processed, including empty lines and non-matches,
                     // while Total_Validado counts matches only.
                     GuardarBitacoraVerificacion(Row_C, Total_Validado, cadena, Descripcion, "Verificacion");
@@ -641,11 +644,9 @@ namespace AuditaNET.Forms.Articulo69
                         // ------------------------- Aqui verificar datatable ......
                         if (ValidarDatatable)
                         {
-                            // In this branch the relation and tables are removed without Contains
-                            // checks, so they must already exist in dsVALIDATIONS.
-                            dsVALIDATIONS.Relations.Remove("Facturas");
-                            dsVALIDATIONS.Tables.Remove("RFCInternos");
-                            dsVALIDATIONS.Tables.Remove("Facturas");
+                            if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
+                            if (dsVALIDATIONS.Tables.Contains("RFCInternos")) dsVALIDATIONS.Tables.Remove("RFCInternos");
+                            if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
 
                             dtRFCsInternos.TableName = "RFCInternos";
                             dsVALIDATIONS.Tables.Add(dtRFCsInternos);
@@ -667,7 +668,7 @@ namespace AuditaNET.Forms.Articulo69
                         DataRelation relFacturas = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
                         dsVALIDATIONS.Relations.Add(relFacturas);
 
-                        gridControl2.DataSource = dsVALIDATIONS.Tables[0];
+                        gridControl2.DataSource = dsVALIDATIONS.Tables["RFCInternos"];
                         gridControl2.RefreshDataSource();
                     }
                 }

@@ -302,12 +302,13 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         dtBOLETINADOSIndividual.TableName = "RFCExternos";
                         dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
-                        // On the first run the invoice table is named Facturas1, but on later runs
-                        // it is named Facturas. No relation is added in this method.
-                        dtFACTURAS.TableName = "Facturas1";
+                        dtFACTURAS.TableName = "Facturas";
                         dsVALIDATIONS.Tables.Add(dtFACTURAS);
                         ValidarDatatable = true;
                     }
+                    var rRelation = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"],
+                        dtFACTURAS.Columns["RFC"], false);
+                    dsVALIDATIONS.Relations.Add(rRelation);
                     // The log records i, which is the number of entries checked up to the point of
                     // cancellation, not the total number of lines typed.
                     GuardarBitacoraVerificacion(i, CountArticulo69, _listaRfc, Resultado,

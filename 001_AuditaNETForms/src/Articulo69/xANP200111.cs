@@ -723,13 +723,13 @@ namespace AuditaNET.Forms.Articulo69
                 // table still referenced by a relation cannot be removed from the DataSet.
                 if (ValidarDatatable)
                 {
-                    dsVALIDATIONS.Relations.Remove("Facturas");
-                    dsVALIDATIONS.Tables.Remove("RFCInternos");
-                    dsVALIDATIONS.Tables.Remove("Facturas");
+                    if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
+                    if (dsVALIDATIONS.Tables.Contains("RFCInternos")) dsVALIDATIONS.Tables.Remove("RFCInternos");
+                    if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
                     // The fixed names are what the removal above looks for on the next search.
                     dtRFCsInternos.TableName = "RFCInternos";
                     // The add order fixes Tables[0] as the RFCs and Tables[1] as the invoices. The
-                    // grid binding and the AcceptChanges calls depend on it.
+                    // AcceptChanges calls depend on it.
                     dsVALIDATIONS.Tables.Add(dtRFCsInternos);
                     dtFACTURAS.TableName = "Facturas";
                     dsVALIDATIONS.Tables.Add(dtFACTURAS);
@@ -750,7 +750,7 @@ namespace AuditaNET.Forms.Articulo69
                 DataRelation relation = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
                 dsVALIDATIONS.Relations.Add(relation);
 
-                gridControl2.DataSource = dsVALIDATIONS.Tables[0];
+                gridControl2.DataSource = dsVALIDATIONS.Tables["RFCInternos"];
                 gridControl2.RefreshDataSource();
             }
             else
