@@ -152,6 +152,7 @@ namespace Enterprise.Tests
             Row("A", "C", 0, correo: "ventas@a.example");
             Row("B", "V", 12, plantilla: 6);
             Row("C", "V", 3, plantilla: 1);
+            Row("D", "V", 8, plantilla: 3);
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO p_directorio (Nombre, Puesto, Correo, NivelDeEscalacion, CompanyCode, ProfitCenter) VALUES " +
                 "('Ana', 'Compras', 'compras@e.example', 1, 'C100', 'PC1'), ('Luis', 'Gerente', 'gerente@e.example', 2, 'C100', 'PC1'), ('Otro', 'Compras', 'otro@e.example', 1, 'C200', 'PC1')");
             using (SmtpListener smtp = new SmtpListener())
@@ -163,7 +164,7 @@ namespace Enterprise.Tests
                 {
                     Ui.Click(screen, "Enviar Notificaciones");
                     Assert.Equal(new[] { "No hay Registros Seleccionados para Envio" }, ui.Messages);
-                    foreach (string doc in new[] { "A", "B", "C" }) Check(screen, doc);
+                    foreach (string doc in new[] { "A", "B", "C", "D" }) Check(screen, doc);
                     Ui.Click(screen, "Marcar");
                     ui.On<xANP100021>(dlg =>
                     {
@@ -174,20 +175,20 @@ namespace Enterprise.Tests
                     Assert.Equal(0, ui.Pending);
                 }
                 Assert.Equal(new[] { "A True Correo Enviado: ", "B  Correo no enviado a todas las direcciones: El Proveedor no posee Email, correo enviado solo al correo nivel 1 y nivel 2.",
-                    "B  Correo no enviado a todas las direcciones: El Proveedor no posee Email, correo enviado solo al correo nivel 1 y nivel 2.",
-                    "C False Correo no Enviado: El Proveedor no posee Email." }, results);
+                    "C False Correo no Enviado: El Proveedor no posee Email.",
+                    "D  Correo no enviado a todas las direcciones: El Proveedor no posee Email, correo enviado solo al correo nivel 1." }, results);
 
-                Ui.WaitFor(() => smtp.Mails.Count == 3);
-                Assert.Equal(new[] { "ventas@a.example", "gerente@e.example", "compras@e.example" }, smtp.Mails.Select(m => m.Key));
+                Ui.WaitFor(() => smtp.Mails.Count == 4);
+                Assert.Equal(new[] { "ventas@a.example", "gerente@e.example", "compras@e.example", "compras@e.example" }, smtp.Mails.Select(m => m.Key));
                 string mail = smtp.Mails[0].Value;
                 Assert.Contains("Segundo recordatorio", mail);
                 Assert.Contains("$1234.5 (MIL DOSCIENTOS TREINTA Y CUATRO PESOS 50/100 M.N.) del 10/05/2024", mail);
                 Assert.Contains("<TD>F-AV</TD>", mail);
                 Assert.DoesNotContain("F-AC", mail);
                 Assert.Contains("Cc: compras@e.example", smtp.Mails[1].Value);
-                Assert.Equal(new[] { 1, 1, 0, 0 }, Rows(screen).Select(r => (int)r["CantidadeMail"]));
+                Assert.Equal(new[] { 1, 1, 1, 0, 1 }, Rows(screen).Select(r => (int)r["CantidadeMail"]));
                 DataTable outbox = CLS_DataAccess.ExecuteDataTable("SELECT DoctoPago39, Destinatario, DestinatarioCC FROM outbox_paper ORDER BY Id");
-                Assert.Equal(new[] { "A ventas@a.example ", "B gerente@e.example compras@e.example;" }, outbox.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+                Assert.Equal(new[] { "A ventas@a.example ", "B gerente@e.example compras@e.example;", "D compras@e.example " }, outbox.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             }
         }
         [Fact]

@@ -233,18 +233,12 @@ namespace AuditaNET.Forms.Paper
                         if (string.IsNullOrEmpty(r["CorreoProveedor"].ToString()) && (r["Plantilla"].ToString() == "Plantilla 3" || r["Plantilla"].ToString() == "Plantilla 4" ||
                                                                                     r["Plantilla"].ToString() == "Plantilla 5"))
                         {
-                            // A null status stores DBNull in the result table, which marks a
-                            // partial send. It is neither sent nor failed. The row still falls
-                            // through to a send below, and the result for that send is logged
-                            // again later.
-                            InsertarCorreosErroresyExistosos(null, r["DoctodePago39"].ToString(), r["RFC"].ToString(), r["Proveedor"].ToString(), r["Nivel"].ToString(),
-                                                        "El Proveedor no posee Email, correo enviado solo al correo nivel 1.", "Capturar Correo del Proveedor", Mail , "Correo no enviado a todas las direcciones");
+                            // The row falls through to the send below, which logs it once as a
+                            // partial send.
                             bCorreosError = true;
                         }
                         if (string.IsNullOrEmpty(r["CorreoProveedor"].ToString()) && r["Plantilla"].ToString() == "Plantilla 6")
                         {
-                            InsertarCorreosErroresyExistosos(null, r["DoctodePago39"].ToString(), r["RFC"].ToString(), r["Proveedor"].ToString(), r["Nivel"].ToString(),
-                                                        "El Proveedor no posee Email, correo enviado solo al correo nivel 1 y nivel 2.", "Capturar Correo del Proveedor", Mail , "Correo no enviado a todas las direcciones");
                             bCorreosError = true;
                         }
 
@@ -293,6 +287,7 @@ namespace AuditaNET.Forms.Paper
                             }
                             CLS_Email.SendEmailMessage(Ceco.SmtpServer, Ceco.SmtpPort, Ceco.SmtpLogin, Ceco.SmtpPass, Ceco.SmtpLogin, goEmailTemplateInfo.Subject, EmailAddressTo,
                                                        goEmailTemplateInfo.Subject, goEmailTemplateInfo.Body, false, true, (List<string>)null, Ceco.SmtpSSL, EmailAddressCc);
+                            ActualizarEnvio(r["DoctodePago39"].ToString());
                             outBoxPaper_Info.Remitente = Ceco.SmtpLogin.ToString();
                             outBoxPaper_Info.Destinatario = EmailAddressTo[0].ToString();
                             outBoxPaper_Info.DestinatarioCC = Correos;
