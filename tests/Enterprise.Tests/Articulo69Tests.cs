@@ -287,6 +287,17 @@ namespace Enterprise.Tests
         [Fact]
         public void AutoVerifiesBothListsWithoutAClickShowsTheBalloonsAndCloses()
         {
+            Assert.Equal(new[] { "Articulo69: Iniciando proceso: Verificar RFC.", "Articulo69: Proceso completo: Verificar RFCs.", "Articulo69B: Proceso completo: Verificar RFCs." }, Auto());
+            Assert.Equal(new[] { "69|OK|3|2", "69B|OK|3|1" }, Sql("SELECT Articulo, Message, TotalVericacion, CantidadEncontrados FROM historial_verificacion_articulo69 ORDER BY ID").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            // Without the 69-B list only its pass warns; the 69 pass is still stored.
+            File.Delete("Articulo69B.csv");
+            Assert.Equal("Articulo69B: La verificación de RFCs no terminó correctamente.", Auto().Last());
+            Assert.Equal("69,69B,69", string.Join(",", Sql("SELECT Articulo FROM historial_verificacion_articulo69 ORDER BY ID").Rows.Cast<DataRow>().Select(r => r[0])));
+        }
+
+        /// <summary>Starts the screen with /auto; returns the balloons it showed before it closed.</summary>
+        List<string> Auto()
+        {
             Program.Argumentos = new[] { "xANP200111", "/auto" };
             Form screen = Program.Pantallas["xANP200111"]();
             NotifyIcon icon = (NotifyIcon)screen.GetType().GetField("VerificationNotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
@@ -295,8 +306,7 @@ namespace Enterprise.Tests
             screen.Show();
             Ui.Pump(500);
             Assert.True(screen.IsDisposed);
-            Assert.Equal(new[] { "69|OK|3|2", "69B|OK|3|1" }, Sql("SELECT Articulo, Message, TotalVericacion, CantidadEncontrados FROM historial_verificacion_articulo69 ORDER BY ID").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            Assert.Equal(new[] { "Articulo69: Iniciando proceso: Verificar RFC.", "Articulo69: Proceso completo: Verificar RFCs.", "Articulo69B: Proceso completo: Verificar RFCs." }, balloons);
+            return balloons;
         }
     }
 }

@@ -572,6 +572,7 @@ namespace AuditaNET.Forms.Articulo69
                     // switched before each run because the log and notifications read it.
                     for (int i = 0; i < 2; i++)
                     {
+                        VerificacionFinalizada = false;
                         if (i == 0)
                         {
                             CurrentArticle = ArticleType.Articulo69;
@@ -584,8 +585,8 @@ namespace AuditaNET.Forms.Articulo69
                             ValidateGeneralArticulo69B();
                         }
 
-                        // VerificacionFinalizada is never reset between the two passes, so once
-                        // the first pass sets it, the second pass also reports success.
+                        // VerificacionFinalizada is reset before each pass, so each balloon tells
+                        // of its own pass.
                         if (VerificacionFinalizada)
                             getNotifyIcon(newIcon, CurrentArticle.ToString(), CurrentArticle.ToString(),
                                 "Proceso completo: Verificar RFCs.",
