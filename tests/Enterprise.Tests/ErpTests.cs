@@ -172,6 +172,15 @@ namespace Enterprise.Tests
             Assert.Equal(new object[] { "AAA010101AAA", 16.0, "bueno.txt" }, saved.Rows.Cast<DataRow>().Single().ItemArray);
             Assert.True(File.Exists(Path.Combine(dirs[1], Day, "bueno.txt")));
             Assert.True(File.Exists(Path.Combine(dirs[2], Day, "malo.txt")));
+
+            // A clean load after the load with errors imports with no question.
+            File.WriteAllText(Path.Combine(dirs[0], "otro.txt"), Line("BBB020202BBB") + "\n");
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Ui.Click(screen, "Cargar Registros");
+                Ui.Click(screen, "Importar");
+                Assert.Contains($"Importados: 1{Environment.NewLine}Errores: 0", ui.Messages.Single());
+            }
         }
     }
 }

@@ -90,6 +90,7 @@ namespace Enterprise.Tests
                 catch (Exception ex)
                 {
                     Messages.Add("Error in the test's step: " + ex);
+                    form.Close();
                 }
             }));
         }

@@ -820,6 +820,7 @@ namespace AuditaNET.Forms.ERP
             try
             {
                 TablaTemporal = new DataTable();
+                ErrorAlCargar = false;
                 CargarEstructuraTabla();
                 CargarDatos();
             }
