@@ -172,7 +172,15 @@ namespace Server0
                 }
                 finally
                 {                    
-                    ds = LoadDatasetFromFile();
+                    // A file that can't be read again must not leave the guard held.
+                    try
+                    {
+                        ds = LoadDatasetFromFile();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(String.Format("bbtnAdd_ItemClick: {0}", ex.Message));
+                    }
                     bEnableEvents = true;
                     SetProgramMessage("");
                     this.Cursor = Cursors.Default;

@@ -147,6 +147,18 @@ namespace Enterprise.Tests
             DataRow task = saved.Task.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { group["Id"], "Copiar", "/bin/cp", "a b" }, new[] { task["TaskGroupId"], task["Name"], task["ExeFilePath"], task["Parameters"] });
             Assert.Equal("Respaldo", Grid(main, "gridControlTaskList").Rows[0].Cells["Name"].Value);
+
+            // A file that can't be read after the dialog is reported, and the buttons still work.
+            using (Ui ui = new Ui())
+            {
+                ui.On<TaskGroupEditForm>(dlg => { File.WriteAllText(ConfigFile, "<"); dlg.Close(); })
+                  .Answer("OK").Answer("OK")
+                  .On<TaskGroupEditForm>(dlg => dlg.Close());
+                Ui.Click(main, "Agregar Tarea");
+                saved.WriteXml(ConfigFile);
+                Ui.Click(main, "Agregar Tarea");
+                Assert.Equal(0, ui.Pending);
+            }
         }
 
         [Fact]
