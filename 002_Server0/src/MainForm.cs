@@ -368,7 +368,8 @@ namespace Server0
                     myMessage.Body = Body.Replace("\n", "<br>"); ;
                     myMessage.IsBodyHtml = true;
                     SmtpClient SMTPServer = new SmtpClient(Server, Port);
-                    SMTPServer.EnableSsl = false;
+                    // The login and password go only over an encrypted connection (STARTTLS).
+                    SMTPServer.EnableSsl = !String.IsNullOrEmpty(Login);
                     NetworkCredential basicAuthenticationInfo = new NetworkCredential(Login, Password);
                     SMTPServer.Credentials = basicAuthenticationInfo;
                     SMTPServer.Send(myMessage);

@@ -374,6 +374,8 @@ namespace Enterprise.Tests
 
                 var mails = smtp.Mails;
                 Assert.Equal(new[] { "a@x.mx", "b@x.mx", "c@x.mx" }, mails.Select(m => m.Key));
+                // With a login, each mail goes over STARTTLS.
+                Assert.All(mails, m => Assert.Contains("Received: with ESMTPS", m.Value));
                 foreach (var mail in mails.Take(2))
                 {
                     Assert.Contains("Subject: Primero listo", mail.Value);

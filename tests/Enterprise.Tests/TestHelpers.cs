@@ -4,8 +4,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -199,15 +201,19 @@ namespace Enterprise.Tests
 
     /// <summary>
     /// A small SMTP listener on 127.0.0.1 that accepts every message and keeps, for each, its
-    /// recipients and its text with the body decoded.
+    /// recipients and its text with the body decoded, after a Received line that says "with
+    /// ESMTPS" when the message came over STARTTLS (with the self-signed certificate localhost.pfx,
+    /// which this process trusts while the listener runs).
     /// </summary>
     public sealed class SmtpListener : IDisposable
     {
         readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
         readonly List<KeyValuePair<string, string>> m_mails = new List<KeyValuePair<string, string>>();
+        readonly X509Certificate2 m_certificate = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "localhost.pfx"), "");
 
         public SmtpListener()
         {
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => certificate.GetCertHashString() == m_certificate.GetCertHashString();
             m_listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
         }
@@ -245,10 +251,10 @@ namespace Enterprise.Tests
             try
             {
                 using (client)
-                using (NetworkStream stream = client.GetStream())
-                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
-                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
                 {
+                    Stream stream = client.GetStream();
+                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                    StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
                     writer.WriteLine("220 localhost");
                     List<string> to = new List<string>();
                     string line;
@@ -256,10 +262,24 @@ namespace Enterprise.Tests
                     {
                         string cmd = line.ToUpperInvariant();
                         if (cmd.StartsWith("RCPT TO:")) to.Add(line.Substring(8).Trim(' ', '<', '>'));
-                        if (cmd == "DATA")
+                        if (cmd.StartsWith("EHLO") && !(stream is SslStream))
+                        {
+                            writer.WriteLine("250-localhost");
+                            writer.WriteLine("250 STARTTLS");
+                        }
+                        else if (cmd == "STARTTLS")
+                        {
+                            writer.WriteLine("220 go on");
+                            SslStream tls = new SslStream(stream);
+                            tls.AuthenticateAsServer(m_certificate);
+                            stream = tls;
+                            reader = new StreamReader(tls, Encoding.ASCII);
+                            writer = new StreamWriter(tls, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                        }
+                        else if (cmd == "DATA")
                         {
                             writer.WriteLine("354 go on");
-                            StringBuilder data = new StringBuilder();
+                            StringBuilder data = new StringBuilder("Received: with " + (stream is SslStream ? "ESMTPS" : "ESMTP") + "\r\n");
                             while ((line = reader.ReadLine()) != null && line != ".") data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
                             lock (m_mails) foreach (string r in to) m_mails.Add(new KeyValuePair<string, string>(r, Decode(data.ToString())));
                             to.Clear();
@@ -311,6 +331,7 @@ namespace Enterprise.Tests
         public void Dispose()
         {
             m_listener.Stop();
+            ServicePointManager.ServerCertificateValidationCallback = null;
         }
     }
 
