@@ -357,7 +357,7 @@ namespace Server0
         /// </summary>
         private bool SendEmailNotification(string Server, int Port, string Login, string Password, string Sender, string DisplayName, string Subject, string Body, string Receptor)
         {
-            string[] ReceptorList = Receptor.Split(new char[] { ';' });
+            string[] ReceptorList = Receptor.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             if (ReceptorList != null && ReceptorList.Length > 0)
             {
                 foreach (string item in ReceptorList)
