@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using AuditaNET;
 using AuditaNET.Forms.Articulo69;
 using ClosedXML.Excel;
 using DevExpress.XtraGrid;
@@ -153,6 +154,11 @@ namespace Enterprise.Tests
             Assert.Equal("<cfdi:Comprobante Folio=\"101\"><cfdi:Emisor Rfc=\"AAA010101AAA\" /></cfdi:Comprobante>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_101.xml")));
             Assert.Equal("<cfdi:Comprobante Folio=\"202\"/>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_202.xml")));
             Assert.Equal(2L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM bitacora_sat WHERE Accion = 'Descargas de XML' AND Resultado = 'Descarga OK'").Rows[0][0]);
+
+            // Invoice 20 has no XML: the error is shown and the wait form goes.
+            Check(Rfcs(screen), "RFC", "CCC030303CCC");
+            Assert.Equal(new[] { "No se encontro el XML" }, Download(screen, "Descargar XML", folder));
+            Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
         }
 
         [Fact]
@@ -194,6 +200,12 @@ namespace Enterprise.Tests
             Assert.Equal(new object[] { "INSERT 12 ABCDEFGH", "DELETE 12 ABCDEFGH", "INSERT 15 IJKLMNOP", "DELETE 15 IJKLMNOP" },
                 CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
+
+            // Without its report the download fails: the error is shown and the wait form goes.
+            File.Delete(Path.Combine(Program, "RPT", "GetComprobantes.rpt"));
+            Check(Rfcs(screen), "RFC", "CCC030303CCC");
+            Assert.StartsWith("No se puede cargar el reporte.", Download(screen, "Descargar PDF", folder).Single());
+            Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
         }
 
         [Fact]

@@ -394,6 +394,8 @@ namespace AuditaNET.Forms.Articulo69
             }
             finally
             {
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
                 this.Cursor = Cursors.Default;
             }
 
@@ -647,6 +649,8 @@ namespace AuditaNET.Forms.Articulo69
             }
             finally
             {
+                if (splashScreenManager1.IsSplashFormVisible)
+                    splashScreenManager1.CloseWaitForm();
                 this.Cursor = Cursors.Default;
             }
         }
