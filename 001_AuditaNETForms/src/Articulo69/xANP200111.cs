@@ -361,11 +361,12 @@ namespace AuditaNET.Forms.Articulo69
 
                             // Files are named RFC_FolioSAT.xml, so two rows sharing both values
                             // overwrite each other.
-                            var ooWrite = new StreamWriter(Path.Combine(path, $"{((DataRow)oRow)["RFC"].ToString()}_{((DataRow)oRow)["FolioSAT"].ToString()}.xml"));
+                            string FileName = $"{((DataRow)oRow)["RFC"].ToString()}_{((DataRow)oRow)["FolioSAT"].ToString()}.xml";
+                            var ooWrite = new StreamWriter(Path.Combine(path, FileName));
                             ooWrite.Write(InnerTextXML);
                             ooWrite.Close();
 
-                            CLS_Bitacora_BAL.pushBitacoraSAT("Descargas de XML", $"{Factura.Serie}-{Factura.Folio}.xml", "", 0, "Descarga OK", Factura.Origen, "");
+                            CLS_Bitacora_BAL.pushBitacoraSAT("Descargas de XML", FileName, path, Factura.ID, "Descarga OK", oRow["Origen"].ToString(), "");
 
                             oRow["Marcar"] = false;
                         }
