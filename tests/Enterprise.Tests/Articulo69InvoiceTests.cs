@@ -29,6 +29,11 @@ namespace Enterprise.Tests
         // The desktop's opener of files (xdg-open) that Ver PDF starts: records the file opened.
         static readonly string Opener = Path.Combine(Path.GetTempPath(), "articulo69-opener");
         static readonly string Opened = Path.Combine(Opener, "opened.txt");
+        // Logs each QR image stored (its id and verification text) and each one deleted.
+        const string QrLog = "CREATE TABLE qr_log (N serial, Texto text); " +
+            "CREATE FUNCTION qr_log() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN INSERT INTO qr_log (Texto) " +
+            "SELECT TG_OP || ' ' || COALESCE(NEW.IdDocumento, OLD.IdDocumento) || COALESCE(' ' || split_part(NEW.Texto, '?', 2), ''); RETURN NULL; END $$; " +
+            "CREATE TRIGGER qr_log AFTER INSERT OR DELETE ON qrcode FOR EACH ROW EXECUTE FUNCTION qr_log();";
 
         static Articulo69InvoiceTests()
         {
@@ -48,10 +53,10 @@ namespace Enterprise.Tests
 
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO articulo69 (RFC, RazonSocial, Tipo, Origen) VALUES " +
                 "('AAA010101AAA', 'Proveedor A', 'Firmes', 'Proveedores'), ('CCC030303CCC', 'Proveedor C', 'Firmes', 'Proveedores')");
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
-                "(12, 'Recibida', '101', 'AAA010101AAA', 'SELLO12-ABCDEFGH', $1), (20, 'Recibida', '303', 'CCC030303CCC', NULL, NULL)", Xml12);
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
-                "(15, 'Recibida', '202', 'AAA010101AAA', 'SELLO15-IJKLMNOP', '<cfdi:Comprobante Folio=\"202\"/>')");
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, UUID, RFCEmisor, RFCReceptor, Total, SelloCFD, XML) VALUES " +
+                "(12, 'Recibida', '101', 'U12', 'AAA010101AAA', 'EMP990101XYZ', 1160.5, 'SELLO12-ABCDEFGH', $1), (20, 'Recibida', '303', NULL, 'CCC030303CCC', NULL, NULL, NULL, NULL)", Xml12);
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, UUID, RFCEmisor, RFCReceptor, Total, SelloCFD, XML) VALUES " +
+                "(15, 'Recibida', '202', 'U15', 'AAA010101AAA', 'EMP990101XYZ', 232, 'SELLO15-IJKLMNOP', '<cfdi:Comprobante Folio=\"202\"/>')");
         }
 
         public override void Dispose()
@@ -182,10 +187,7 @@ namespace Enterprise.Tests
         [Fact]
         public void DescargarPdfWritesOneReportPerInvoiceWithItsQrMeanwhile()
         {
-            CLS_DataAccess.ExecuteNonQuery("CREATE TABLE qr_log (N serial, Texto text); " +
-                "CREATE FUNCTION qr_log() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN INSERT INTO qr_log (Texto) " +
-                "SELECT TG_OP || ' ' || COALESCE(NEW.IdDocumento, OLD.IdDocumento) || ' ' || right(COALESCE(NEW.Texto, OLD.Texto), 8); RETURN NULL; END $$; " +
-                "CREATE TRIGGER qr_log AFTER INSERT OR DELETE ON qrcode FOR EACH ROW EXECUTE FUNCTION qr_log();");
+            CLS_DataAccess.ExecuteNonQuery(QrLog);
             Form screen = Start("xANP200111");
             Check(Rfcs(screen), "RFC", "AAA010101AAA");
             string folder = Directory.CreateDirectory(Path.Combine(Dir, "pdf")).FullName;
@@ -197,7 +199,7 @@ namespace Enterprise.Tests
             Assert.Contains("(@gMaestraIds = 12) '", pdf12);
             Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", pdf15);
             Assert.Contains("(@gMaestraIds = 15) '", pdf15);
-            Assert.Equal(new object[] { "INSERT 12 ABCDEFGH", "DELETE 12 ABCDEFGH", "INSERT 15 IJKLMNOP", "DELETE 15 IJKLMNOP" },
+            Assert.Equal(new object[] { "INSERT 12 id=U12&rr=EMP990101XYZ&tt=1160.500000&fe=ABCDEFGH", "DELETE 12", "INSERT 15 id=U15&rr=EMP990101XYZ&tt=232.000000&fe=IJKLMNOP", "DELETE 15" },
                 CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
 

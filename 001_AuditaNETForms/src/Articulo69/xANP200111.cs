@@ -460,8 +460,8 @@ namespace AuditaNET.Forms.Articulo69
                     oGComprobante = oComproanteSAT_BAL.GetEntityObject(Factura.ID);
 
                     if (oGComprobante != null)
-                        oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, Factura.Total, Factura.TipoDeCambio, Factura.VersionCFDI,
-                            oGComprobante.SelloCFD, Factura.RFCReceptor, Factura.uuid, 2);
+                        oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, oGComprobante.Total, oGComprobante.TipoDeCambio, oGComprobante.VersionCFDI,
+                            oGComprobante.SelloCFD, oGComprobante.RFCReceptor, oGComprobante.uuid, 2);
 
                     CLS_Report oReport = new CLS_Report();
                     oReport.PerformReport(oReportInfo.Id, oGMaestraIdList, 0);
@@ -593,8 +593,8 @@ namespace AuditaNET.Forms.Articulo69
                             // Each invoice gets its own QR under key 99. It is inserted before
                             // export and deleted after, so only one exists at a time.
                             if (oGComprobante != null)
-                                oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, Factura.Total, Factura.TipoDeCambio, Factura.VersionCFDI,
-                                    oGComprobante.SelloCFD, Factura.RFCReceptor, Factura.uuid, 2);
+                                oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, oGComprobante.Total, oGComprobante.TipoDeCambio, oGComprobante.VersionCFDI,
+                                    oGComprobante.SelloCFD, oGComprobante.RFCReceptor, oGComprobante.uuid, 2);
 
                             string FileName = string.Format("{0}_{1}.PDF", ((DataRow)oRow)["RFC"].ToString(), ((DataRow)oRow)["FolioSAT"].ToString());
 

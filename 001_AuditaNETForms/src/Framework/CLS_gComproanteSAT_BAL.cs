@@ -9,13 +9,15 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
     /// </summary>
     public class CLS_gComproanteSAT_BAL
     {
-        /// <summary>Stamp data of the invoice; null when there is no such invoice.</summary>
+        /// <summary>Stamp data and QR values of the invoice; null when there is no such invoice.</summary>
         public CLS_gComprobanteInfo GetEntityObject(int ID)
         {
-            DataTable Tabla = CLS_DataAccess.ExecuteDataTable("SELECT SelloCFD FROM gmaestrasat WHERE ID = $1", ID);
+            DataTable Tabla = CLS_DataAccess.ExecuteDataTable("SELECT SelloCFD, Total, TipoDeCambio, VersionCFDI, RFCReceptor, UUID FROM gmaestrasat WHERE ID = $1", ID);
             if (Tabla.Rows.Count == 0)
                 return null;
-            return new CLS_gComprobanteInfo { SelloCFD = Tabla.Rows[0]["SelloCFD"] as string };
+            DataRow Fila = Tabla.Rows[0];
+            return new CLS_gComprobanteInfo { SelloCFD = Fila["SelloCFD"] as string, Total = Fila["Total"] as double? ?? 0, TipoDeCambio = Fila["TipoDeCambio"] as double? ?? 0,
+                VersionCFDI = Fila["VersionCFDI"] as string, RFCReceptor = Fila["RFCReceptor"] as string, uuid = Fila["UUID"] as string };
         }
     }
 }
