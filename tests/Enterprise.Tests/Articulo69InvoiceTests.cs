@@ -167,20 +167,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void VerPdfShowsOneReportOfTheMarkedInvoices()
+        public void VerPdfShowsOneReportPerStoreOfTheMarkedInvoices()
         {
+            CLS_DataAccess.ExecuteNonQuery(QrLog);
             Form screen = Start("xANP200111");
             Assert.Equal(new[] { "No se ha seleccionado Documentos a visualizar." }, Click(screen, "Ver PDF", "OK"));
             Check(Rfcs(screen), "RFC", "AAA010101AAA");
             Assert.Empty(Click(screen, "Ver PDF"));
 
-            Ui.WaitFor(() => File.Exists(Opened));
-            string pdf = File.ReadAllLines(Opened).Single();
-            Assert.Equal(Path.Combine(Program, "Temp"), Path.GetDirectoryName(pdf));
-            string text = File.ReadAllText(pdf, Encoding.GetEncoding("ISO-8859-1"));
-            Assert.StartsWith("%PDF-", text);
-            Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", text);
-            Assert.Contains("(@gMaestraIds = 12,15) '", text);
+            Ui.WaitFor(() => File.Exists(Opened) && File.ReadAllLines(Opened).Length == 2);
+            Assert.All(File.ReadAllLines(Opened), pdf => Assert.Equal(Path.Combine(Program, "Temp"), Path.GetDirectoryName(pdf)));
+            string[] texts = File.ReadAllLines(Opened).Select(pdf => File.ReadAllText(pdf, Encoding.GetEncoding("ISO-8859-1"))).ToArray();
+            Assert.All(texts, text => Assert.StartsWith("%PDF-", text));
+            Assert.Contains(texts, text => text.Contains("(Reporte: GetComprobantes.rpt) '") && text.Contains("(@gMaestraIds = 12) '"));
+            Assert.Contains(texts, text => text.Contains("(Reporte: GetComprobantesSAT.rpt) '") && text.Contains("(@gMaestraIds = 15) '"));
+            Assert.Equal(new object[] { "INSERT 12 id=U12&rr=EMP990101XYZ&tt=1160.500000&fe=ABCDEFGH", "INSERT 15 id=U15&rr=EMP990101XYZ&tt=232.000000&fe=IJKLMNOP", "DELETE 12", "DELETE 15" },
+                CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
         }
 

@@ -403,8 +403,9 @@ namespace AuditaNET.Forms.Articulo69
         }
 
         /// <summary>
-        /// Builds one report over all marked invoices, passing their ids as a single comma-joined
-        /// string, for example "12,15,20".
+        /// Builds one report per store over its marked invoices (GetComprobantes for the company's,
+        /// GetComprobantesSAT for the SAT's), passing their ids as a single comma-joined string,
+        /// for example "12,15,20".
         /// </summary>
         private void barLargeButtonItemVerPDF_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
@@ -425,13 +426,13 @@ namespace AuditaNET.Forms.Articulo69
 
                     ArrayList oGMaestraIdList = new ArrayList();
 
-                    string strGMaestraIdList = string.Empty;
+                    // The ids joined for each report, under the report's id.
+                    Dictionary<int, string> strGMaestraIdList = new Dictionary<int, string>();
 
                     this.ProgramMessageBarStaticItem.Caption = "Generando Reporte...................";
                     foreach (DataRow oRow in facturas)
                     {
-                        // The report is chosen again for each row, so the one used afterwards is
-                        // the one matching the last marked row.
+                        // Each row's id goes to the report of its own store.
                         oReportInfo = (Convert.ToBoolean(oRow["IsAuditaNet"]) ? oReportBAL.GetReport("GetComprobantesSAT") : oReportBAL.GetReport("GetComprobantes"));
                         if (oReportInfo == null)
                             throw new Exception("No se ha encontrado el reporte.");
@@ -440,33 +441,41 @@ namespace AuditaNET.Forms.Articulo69
 
 
 
-                        // The first id is added without a leading comma. Later ids are appended
-                        // after one.
-                        if (string.IsNullOrEmpty(strGMaestraIdList))
-                            strGMaestraIdList = Factura.ID.ToString();
+                        // The first id of a report is added without a leading comma. Later ids
+                        // are appended after one.
+                        if (!strGMaestraIdList.ContainsKey(oReportInfo.Id))
+                            strGMaestraIdList[oReportInfo.Id] = Factura.ID.ToString();
                         else
-                            strGMaestraIdList = String.Format("{0},{1}", strGMaestraIdList, Factura.ID);
+                            strGMaestraIdList[oReportInfo.Id] = String.Format("{0},{1}", strGMaestraIdList[oReportInfo.Id], Factura.ID);
 
                         oRow["Marcar"] = false;
                     }
 
-                    oGMaestraIdList.Add(strGMaestraIdList);
-
                     CLS_QRCodeBAL oQRCodeBAL = new CLS_QRCodeBAL();
                     CLS_gComprobanteInfo oGComprobante = new CLS_gComprobanteInfo();
                     CLS_gComproanteSAT_BAL oComproanteSAT_BAL = new CLS_gComproanteSAT_BAL();
-                    // Factura still holds the last row's id, so the QR image is built for that
-                    // invoice only.
-                    oGComprobante = oComproanteSAT_BAL.GetEntityObject(Factura.ID);
+                    // Each marked invoice gets its QR image, from the stamp and values of its own
+                    // store, while the reports are exported.
+                    foreach (DataRow oRow in facturas)
+                    {
+                        Factura.ID = Convert.ToInt32(oRow["num_doc"]);
+                        oGComprobante = (Convert.ToBoolean(oRow["IsAuditaNet"]) ? oComproanteSAT_BAL.GetEntityObject(Factura.ID) : new CLS_ComprobanteBAL().GetEntityObject(Factura.ID));
 
-                    if (oGComprobante != null)
-                        oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, oGComprobante.Total, oGComprobante.TipoDeCambio, oGComprobante.VersionCFDI,
-                            oGComprobante.SelloCFD, oGComprobante.RFCReceptor, oGComprobante.uuid, 2);
+                        if (oGComprobante != null)
+                            oQRCodeBAL.BuildAndInsertQRCode(99, Factura.ID, oGComprobante.Total, oGComprobante.TipoDeCambio, oGComprobante.VersionCFDI,
+                                oGComprobante.SelloCFD, oGComprobante.RFCReceptor, oGComprobante.uuid, 2);
+                    }
 
                     CLS_Report oReport = new CLS_Report();
-                    oReport.PerformReport(oReportInfo.Id, oGMaestraIdList, 0);
+                    foreach (KeyValuePair<int, string> oIds in strGMaestraIdList)
+                    {
+                        oGMaestraIdList.Clear();
+                        oGMaestraIdList.Add(oIds.Value);
+                        oReport.PerformReport(oIds.Key, oGMaestraIdList, 0);
+                    }
 
-                    oQRCodeBAL.DeleteQRCode(99, Factura.ID);
+                    foreach (DataRow oRow in facturas)
+                        oQRCodeBAL.DeleteQRCode(99, Convert.ToInt32(oRow["num_doc"]));
 
                     this.ProgramMessageBarStaticItem.Caption = "";
 
