@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using AuditaNET;
 using AuditaNET.Forms.Articulo69;
 using ClosedXML.Excel;
 using DevExpress.XtraGrid;
@@ -28,6 +29,11 @@ namespace Enterprise.Tests
         // The desktop's opener of files (xdg-open) that Ver PDF starts: records the file opened.
         static readonly string Opener = Path.Combine(Path.GetTempPath(), "articulo69-opener");
         static readonly string Opened = Path.Combine(Opener, "opened.txt");
+        // Logs each QR image stored (its id and verification text) and each one deleted.
+        const string QrLog = "CREATE TABLE qr_log (N serial, Texto text); " +
+            "CREATE FUNCTION qr_log() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN INSERT INTO qr_log (Texto) " +
+            "SELECT TG_OP || ' ' || COALESCE(NEW.IdDocumento, OLD.IdDocumento) || COALESCE(' ' || split_part(NEW.Texto, '?', 2), ''); RETURN NULL; END $$; " +
+            "CREATE TRIGGER qr_log AFTER INSERT OR DELETE ON qrcode FOR EACH ROW EXECUTE FUNCTION qr_log();";
 
         static Articulo69InvoiceTests()
         {
@@ -47,10 +53,10 @@ namespace Enterprise.Tests
 
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO articulo69 (RFC, RazonSocial, Tipo, Origen) VALUES " +
                 "('AAA010101AAA', 'Proveedor A', 'Firmes', 'Proveedores'), ('CCC030303CCC', 'Proveedor C', 'Firmes', 'Proveedores')");
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
-                "(12, 'Recibida', '101', 'AAA010101AAA', 'SELLO12-ABCDEFGH', $1), (20, 'Recibida', '303', 'CCC030303CCC', NULL, NULL)", Xml12);
-            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, RFCEmisor, SelloCFD, XML) VALUES " +
-                "(15, 'Recibida', '202', 'AAA010101AAA', 'SELLO15-IJKLMNOP', '<cfdi:Comprobante Folio=\"202\"/>')");
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (ID, Origen, Folio, UUID, RFCEmisor, RFCReceptor, Total, SelloCFD, XML) VALUES " +
+                "(12, 'Recibida', '101', 'U12', 'AAA010101AAA', 'EMP990101XYZ', 1160.5, 'SELLO12-ABCDEFGH', $1), (20, 'Recibida', '303', NULL, 'CCC030303CCC', NULL, NULL, NULL, NULL)", Xml12);
+            CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestrasat (ID, Origen, Folio, UUID, RFCEmisor, RFCReceptor, Total, SelloCFD, XML) VALUES " +
+                "(15, 'Recibida', '202', 'U15', 'AAA010101AAA', 'EMP990101XYZ', 232, 'SELLO15-IJKLMNOP', '<cfdi:Comprobante Folio=\"202\"/>')");
         }
 
         public override void Dispose()
@@ -153,33 +159,37 @@ namespace Enterprise.Tests
             Assert.Equal("<cfdi:Comprobante Folio=\"101\"><cfdi:Emisor Rfc=\"AAA010101AAA\" /></cfdi:Comprobante>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_101.xml")));
             Assert.Equal("<cfdi:Comprobante Folio=\"202\"/>", File.ReadAllText(Path.Combine(folder, "AAA010101AAA_202.xml")));
             Assert.Equal(2L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM bitacora_sat WHERE Accion = 'Descargas de XML' AND Resultado = 'Descarga OK'").Rows[0][0]);
+
+            // Invoice 20 has no XML: the error is shown and the wait form goes.
+            Check(Rfcs(screen), "RFC", "CCC030303CCC");
+            Assert.Equal(new[] { "No se encontro el XML" }, Download(screen, "Descargar XML", folder));
+            Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
         }
 
         [Fact]
-        public void VerPdfShowsOneReportOfTheMarkedInvoices()
+        public void VerPdfShowsOneReportPerStoreOfTheMarkedInvoices()
         {
+            CLS_DataAccess.ExecuteNonQuery(QrLog);
             Form screen = Start("xANP200111");
             Assert.Equal(new[] { "No se ha seleccionado Documentos a visualizar." }, Click(screen, "Ver PDF", "OK"));
             Check(Rfcs(screen), "RFC", "AAA010101AAA");
             Assert.Empty(Click(screen, "Ver PDF"));
 
-            Ui.WaitFor(() => File.Exists(Opened));
-            string pdf = File.ReadAllLines(Opened).Single();
-            Assert.Equal(Path.Combine(Program, "Temp"), Path.GetDirectoryName(pdf));
-            string text = File.ReadAllText(pdf, Encoding.GetEncoding("ISO-8859-1"));
-            Assert.StartsWith("%PDF-", text);
-            Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", text);
-            Assert.Contains("(@gMaestraIds = 12,15) '", text);
+            Ui.WaitFor(() => File.Exists(Opened) && File.ReadAllLines(Opened).Length == 2);
+            Assert.All(File.ReadAllLines(Opened), pdf => Assert.Equal(Path.Combine(Program, "Temp"), Path.GetDirectoryName(pdf)));
+            string[] texts = File.ReadAllLines(Opened).Select(pdf => File.ReadAllText(pdf, Encoding.GetEncoding("ISO-8859-1"))).ToArray();
+            Assert.All(texts, text => Assert.StartsWith("%PDF-", text));
+            Assert.Contains(texts, text => text.Contains("(Reporte: GetComprobantes.rpt) '") && text.Contains("(@gMaestraIds = 12) '"));
+            Assert.Contains(texts, text => text.Contains("(Reporte: GetComprobantesSAT.rpt) '") && text.Contains("(@gMaestraIds = 15) '"));
+            Assert.Equal(new object[] { "INSERT 12 id=U12&rr=EMP990101XYZ&tt=1160.500000&fe=ABCDEFGH", "INSERT 15 id=U15&rr=EMP990101XYZ&tt=232.000000&fe=IJKLMNOP", "DELETE 12", "DELETE 15" },
+                CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
         }
 
         [Fact]
         public void DescargarPdfWritesOneReportPerInvoiceWithItsQrMeanwhile()
         {
-            CLS_DataAccess.ExecuteNonQuery("CREATE TABLE qr_log (N serial, Texto text); " +
-                "CREATE FUNCTION qr_log() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN INSERT INTO qr_log (Texto) " +
-                "SELECT TG_OP || ' ' || COALESCE(NEW.IdDocumento, OLD.IdDocumento) || ' ' || right(COALESCE(NEW.Texto, OLD.Texto), 8); RETURN NULL; END $$; " +
-                "CREATE TRIGGER qr_log AFTER INSERT OR DELETE ON qrcode FOR EACH ROW EXECUTE FUNCTION qr_log();");
+            CLS_DataAccess.ExecuteNonQuery(QrLog);
             Form screen = Start("xANP200111");
             Check(Rfcs(screen), "RFC", "AAA010101AAA");
             string folder = Directory.CreateDirectory(Path.Combine(Dir, "pdf")).FullName;
@@ -191,9 +201,15 @@ namespace Enterprise.Tests
             Assert.Contains("(@gMaestraIds = 12) '", pdf12);
             Assert.Contains("(Reporte: GetComprobantesSAT.rpt) '", pdf15);
             Assert.Contains("(@gMaestraIds = 15) '", pdf15);
-            Assert.Equal(new object[] { "INSERT 12 ABCDEFGH", "DELETE 12 ABCDEFGH", "INSERT 15 IJKLMNOP", "DELETE 15 IJKLMNOP" },
+            Assert.Equal(new object[] { "INSERT 12 id=U12&rr=EMP990101XYZ&tt=1160.500000&fe=ABCDEFGH", "DELETE 12", "INSERT 15 id=U15&rr=EMP990101XYZ&tt=232.000000&fe=IJKLMNOP", "DELETE 15" },
                 CLS_DataAccess.ExecuteDataTable("SELECT Texto FROM qr_log ORDER BY N").Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(0L, CLS_DataAccess.ExecuteDataTable("SELECT count(*) FROM qrcode").Rows[0][0]);
+
+            // Without its report the download fails: the error is shown and the wait form goes.
+            File.Delete(Path.Combine(Program, "RPT", "GetComprobantes.rpt"));
+            Check(Rfcs(screen), "RFC", "CCC030303CCC");
+            Assert.StartsWith("No se puede cargar el reporte.", Download(screen, "Descargar PDF", folder).Single());
+            Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
         }
 
         [Fact]
