@@ -192,6 +192,41 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void EnviarAfterASendThatFailedSendsOnlyTheDocumentsMarkedNow()
+        {
+            Row("A", "V", 6, correo: "ventas@a.example", plantilla: 2);
+            Row("B", "V", 6, correo: "ventas b.example", plantilla: 2);
+            Row("C", "V", 6, correo: "ventas@c.example", plantilla: 2);
+            using (SmtpListener smtp = new SmtpListener())
+            {
+                CLS_DataAccess.ExecuteNonQuery("UPDATE config_cliente SET SmtpServer = '127.0.0.1', SmtpPort = $1", smtp.Port);
+                Form screen = Start("xANP100017");
+                string[] results = null;
+                using (Ui ui = new Ui().Answer("OK"))
+                {
+                    Check(screen, "A");
+                    Check(screen, "B");
+                    Ui.Click(screen, "Marcar");
+                    Ui.Click(screen, "Enviar Notificaciones");
+                    Assert.StartsWith("System.FormatException", ui.Messages.Single());
+                    Check(screen, "A");
+                    Check(screen, "B");
+                    Ui.Click(screen, "Desmarcar");
+                    Check(screen, "C");
+                    Ui.Click(screen, "Marcar");
+                    ui.On<xANP100021>(dlg =>
+                    {
+                        results = ((DataTable)dlg.ErroresgridControl.DataSource).Rows.Cast<DataRow>().Select(r => r["DoctodePago39"] + " " + r["Estatus"]).ToArray();
+                        dlg.Close();
+                    });
+                    Ui.Click(screen, "Enviar Notificaciones");
+                    Assert.Equal(0, ui.Pending);
+                }
+                Assert.Equal(new[] { "C Correo Enviado" }, results);
+                Assert.Equal(new[] { "ventas@a.example", "ventas@c.example" }, smtp.Mails.Select(m => m.Key));
+            }
+        }
+        [Fact]
         public void ResumenShowsOneRowPerPaymentDocument()
         {
             Row("A", "V", 6);

@@ -356,6 +356,10 @@ namespace AuditaNET.Forms.Paper
                     splashScreenManager1.CloseWaitForm();
                     this.Cursor = Cursors.Default;
                 }
+                // The documents already sent and their results are dropped too, so the next
+                // send starts from the rows marked then.
+                dt.Clear();
+                dt_Errores.Clear();
                 MessageBox.Show(x.ToString(), "Envio de Notificaciones", MessageBoxButtons.OK);
             }
         }
