@@ -100,16 +100,18 @@ namespace Enterprise.Tests
         public void CargarShowsEveryLineWithItsObservacionesAndMovesTheFiles()
         {
             string[] dirs = Config();
-            File.WriteAllLines(Path.Combine(dirs[0], "a.txt"), new[] { Line("AAA010101AAA"), Line("") });
+            File.WriteAllLines(Path.Combine(dirs[0], "a.txt"), new[] { Line("AAA010101AAA"), Line(""), Line("AAA010101AAA").Replace("|23|", "|x|") });
             File.WriteAllText(Path.Combine(dirs[0], "b.txt"), "|1|AAA010101AAA|3\n");
             Form screen = Start("xERP120010");
-            Ui.Click(screen, "Cargar Registros");
+            // A load that stops shows a message: it is answered, so that the rows below fail.
+            using (new Ui().Answer("OK")) Ui.Click(screen, "Cargar Registros");
             DataGridView grid = Ui.Find<DataGridView>(screen).First();
             grid.Refresh();
 
             var rows = grid.Rows.Cast<DataGridViewRow>().OrderBy(r => r.Cells["NombreArchivoOrigen"].Value).ThenBy(r => r.Cells["No"].Value)
                 .Select(r => ((string)r.Cells["Observaciones"].Value, r.DefaultCellStyle.BackColor));
-            Assert.Equal(new[] { ("OK", Color.Empty), ("Campos requeridos faltantes: RFC Emisor,", Color.Yellow), ("Valores incompletos", Color.Red) }, rows);
+            Assert.Equal(new[] { ("OK", Color.Empty), ("Campos requeridos faltantes: RFC Emisor,", Color.Yellow),
+                ("Campos requeridos faltantes: [Error de conversion de Tipo de Cambio DR]", Color.Yellow), ("Valores incompletos", Color.Red) }, rows);
             Assert.True(grid.Columns["Observaciones"].Visible);
             Assert.Empty(Directory.GetFiles(dirs[0]));
             Assert.Equal(new[] { "a.txt", "b.txt" }, Directory.GetFiles(Path.Combine(dirs[2], Day)).Select(Path.GetFileName).OrderBy(f => f));

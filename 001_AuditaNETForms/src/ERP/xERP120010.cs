@@ -407,7 +407,16 @@ namespace AuditaNET.Forms.ERP
                         if (Campos[23] != null)
                             if (!string.IsNullOrEmpty(Campos[23].ToString().Trim()))
                             {
-                                dr[23] = Campos[23].ToString();
+                                double Valor = 0;
+                                if (Double.TryParse(Campos[23].ToString(), out Valor))
+                                {
+                                    dr[23] = Valor;
+                                }
+                                else
+                                {
+                                    Error = true;
+                                    ErrorCampo = "[Error de conversion de Tipo de Cambio DR] " + ErrorCampo;
+                                }
                             }
                             else
                             {
