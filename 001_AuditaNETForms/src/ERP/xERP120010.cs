@@ -107,9 +107,10 @@ namespace AuditaNET.Forms.ERP
         /// </summary>
         private DataTable TextToRow(string path, string archivo)
         {
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader(path);
+                sr = new StreamReader(path);
                 DataRow dr;
                 string line = string.Empty;
 
@@ -528,13 +529,14 @@ namespace AuditaNET.Forms.ERP
 
 
                 }
-                // The reader is closed only on the normal path. If an exception is thrown, it is
-                // rewrapped with the method name.
+                // If an exception is thrown, the reader is closed and the exception is rewrapped
+                // with the method name.
                 sr.Close();
                 return TablaTemporal;
             }
             catch (Exception ex)
             {
+                sr?.Close();
                 throw new Exception($"TextToRow: {ex.Message}");
             }
         }
