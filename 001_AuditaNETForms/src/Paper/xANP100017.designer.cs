@@ -99,8 +99,6 @@ namespace AuditaNET.Forms.Paper
 					MontoPagoComplementoFactura = ReporteComparativogridView.GetRowCellValue(e.RowHandle, ReporteComparativogridView.Columns["SATMontoFactura"]).ToString();
 					UUID = ReporteComparativogridView.GetRowCellValue(e.RowHandle, ReporteComparativogridView.Columns["SATUUIDCompl"]).ToString();
 			}
-			}
-			catch { }
 			ValorDif = System.Convert.ToDecimal(DifFactura);
 			if ((ValorDif < 0 | ValorDif > 0) && !string.IsNullOrEmpty(UUID))
 			{
@@ -116,6 +114,8 @@ namespace AuditaNET.Forms.Paper
 			{
 				e.Appearance.BackColor = Color.FromArgb(255, 255, 183);
 			}
+			}
+			catch { }
 		}
 
 		private void ActualizarEnvio(string DoctoPago39Envio)
