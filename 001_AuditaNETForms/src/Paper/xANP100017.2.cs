@@ -346,6 +346,7 @@ namespace AuditaNET.Forms.Paper
                 xANP100021 CorreosErrores = new xANP100021();
                 CorreosErrores.ErroresgridControl.DataSource = dt_Errores;
                 CorreosErrores.ShowDialog();
+                CorreosErrores.Dispose();
                 dt.Clear();
                 dt_Errores.Clear();
             }
@@ -450,7 +451,7 @@ namespace AuditaNET.Forms.Paper
 
         /// <summary>
         /// Fills the supplier name and number into the stored template. If the template is missing,
-        /// Body is read from null and throws. If Id is 0 or less, Body is returned unchanged.
+        /// an empty string is returned. If Id is 0 or less, Body is returned unchanged.
         /// </summary>
         public string CreacionPlantallaContactos(string NombreProveedor, string NumProveedor)
         {
@@ -466,7 +467,7 @@ namespace AuditaNET.Forms.Paper
                 EnvioTemplate.Body = EnvioTemplate.Body.Replace("@NumeroProveedor", NumProveedor);
             }
 
-            return template2 = EnvioTemplate.Body;
+            return template2 = EnvioTemplate != null ? EnvioTemplate.Body : template2;
         }
   
         /// <summary>
@@ -688,8 +689,9 @@ namespace AuditaNET.Forms.Paper
             {
                 string msg = "El archivo no se pudo guardar." + Environment.NewLine + Environment.NewLine + "Path: " + FileName;
                 System.Windows.Forms.MessageBox.Show(msg, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
-            // This message also shows after the save or open failures above.
+            // This message also shows after the open failure above, as the file is saved then.
             System.Windows.Forms.MessageBox.Show("Exportación Terminada","Exportación",MessageBoxButtons.OK);
         }
 

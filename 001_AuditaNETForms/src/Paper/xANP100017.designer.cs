@@ -171,6 +171,7 @@ namespace AuditaNET.Forms.Paper
 					xForm.DtPrin = grid_dt;
 
 					xForm.ShowDialog();
+					xForm.Dispose();
 
 					if (splashScreenManager1.IsSplashFormVisible)
 					{
