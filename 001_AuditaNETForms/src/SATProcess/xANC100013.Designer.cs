@@ -83,6 +83,7 @@ namespace AuditaNET.Forms.SATProcess
                     }
                     else if (e.Url.ToString().Contains(PortalSATeFirma))
                     {
+                        PreviousStep = StepNumber;
                         StepNumber = 2;
                         sleep.Interval = 1000;
                         sleep.Start();
@@ -282,7 +283,7 @@ namespace AuditaNET.Forms.SATProcess
                 DateTime ExpirationDate = Convert.ToDateTime(cert.GetExpirationDateString());
                 string t = ExpirationDate.ToString("U");
                 DateTime dt = Convert.ToDateTime(t);
-                string ExpirationDateMethod = string.Format("{0}Z", dt.ToString("yyMMddHmmss"));
+                string ExpirationDateMethod = string.Format("{0}Z", dt.ToString("yyMMddHHmmss"));
 
                 pSATWebBrowser.Document.GetElementById("fert").SetAttribute("value", ExpirationDateMethod);
                 pSATWebBrowser.Document.InvokeScript("FirmaGenerica");
