@@ -346,6 +346,7 @@ namespace AuditaNET.Forms.Paper
                 xANP100021 CorreosErrores = new xANP100021();
                 CorreosErrores.ErroresgridControl.DataSource = dt_Errores;
                 CorreosErrores.ShowDialog();
+                CorreosErrores.Dispose();
                 dt.Clear();
                 dt_Errores.Clear();
             }
@@ -356,6 +357,10 @@ namespace AuditaNET.Forms.Paper
                     splashScreenManager1.CloseWaitForm();
                     this.Cursor = Cursors.Default;
                 }
+                // The documents already sent and their results are dropped too, so the next
+                // send starts from the rows marked then.
+                dt.Clear();
+                dt_Errores.Clear();
                 MessageBox.Show(x.ToString(), "Envio de Notificaciones", MessageBoxButtons.OK);
             }
         }
@@ -446,7 +451,7 @@ namespace AuditaNET.Forms.Paper
 
         /// <summary>
         /// Fills the supplier name and number into the stored template. If the template is missing,
-        /// Body is read from null and throws. If Id is 0 or less, Body is returned unchanged.
+        /// an empty string is returned. If Id is 0 or less, Body is returned unchanged.
         /// </summary>
         public string CreacionPlantallaContactos(string NombreProveedor, string NumProveedor)
         {
@@ -462,7 +467,7 @@ namespace AuditaNET.Forms.Paper
                 EnvioTemplate.Body = EnvioTemplate.Body.Replace("@NumeroProveedor", NumProveedor);
             }
 
-            return template2 = EnvioTemplate.Body;
+            return template2 = EnvioTemplate != null ? EnvioTemplate.Body : template2;
         }
   
         /// <summary>
@@ -684,8 +689,9 @@ namespace AuditaNET.Forms.Paper
             {
                 string msg = "El archivo no se pudo guardar." + Environment.NewLine + Environment.NewLine + "Path: " + FileName;
                 System.Windows.Forms.MessageBox.Show(msg, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
-            // This message also shows after the save or open failures above.
+            // This message also shows after the open failure above, as the file is saved then.
             System.Windows.Forms.MessageBox.Show("Exportación Terminada","Exportación",MessageBoxButtons.OK);
         }
 
