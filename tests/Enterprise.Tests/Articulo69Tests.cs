@@ -129,6 +129,17 @@ namespace Enterprise.Tests
             Find<ComboBoxEdit>(screen, "comboBoxEditOrigen").EditValue = "Clientes";
             Verificar(screen);
             Assert.Equal(1, Sql("SELECT TotalVericacion FROM historial_verificacion_articulo69 ORDER BY ID DESC").Rows[0][0]);
+
+            // A run with no clients, and a run whose list fails, end too; the failure is shown.
+            CLS_DataAccess.ExecuteNonQuery("DELETE FROM gmaestra WHERE Origen = 'Emitida'");
+            Verificar(screen);
+            File.Delete("Articulo69.csv");
+            Find<ComboBoxEdit>(screen, "comboBoxEditOrigen").EditValue = "Todos";
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Verificar(screen);
+                Assert.StartsWith("ValidateGeneralArticulo69: ", ui.Messages.Single());
+            }
         }
 
         [Fact]
@@ -143,6 +154,14 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { "BBB020202BBB" }, Rows(grid, "RFC"));
             Assert.Equal(new[] { "Proveedores" }, Rows(grid, "Origen"));
             Assert.Equal(0, Sql("SELECT * FROM articulo69b").Rows.Count);
+            Assert.Equal("2|1|1|0|1", string.Join("|", Sql("SELECT TotalVericacion, CantidadEncontrados, CantidadRFCProveedores, CantidadRFCClientes, TotalComprobantes FROM historial_verificacion_articulo69").Rows[0].ItemArray));
+
+            File.Delete("Articulo69B.csv");
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Verificar(screen);
+                Assert.StartsWith("ValidateIndividualArticulo69B: ", ui.Messages.Single());
+            }
         }
 
         [Fact]

@@ -35,10 +35,10 @@ namespace AuditaNET.Forms.Articulo69
                 }
 
                 // The worker thread sets VerificacionFinalizada only at the end of a run, so the
-                // wait form closes only after results are bound. Total_A_Verificar > 0 keeps a run
-                // with no rows from closing here unless it was cancelled; a cancelled run closes
-                // even when fewer rows were counted than planned.
-                if ((Total_Encontrado == Total_A_Verificar && Total_A_Verificar > 0 && VerificacionFinalizada) || (CancelarVerificacion && VerificacionFinalizada))
+                // wait form closes only after results are bound; a cancelled run closes even when
+                // fewer rows were counted than planned. A run that ends without setting it (no
+                // source rows, or an error it reported) closes once its thread has ended.
+                if ((Total_Encontrado == Total_A_Verificar && Total_A_Verificar > 0 && VerificacionFinalizada) || (CancelarVerificacion && VerificacionFinalizada) || !hilo1.IsAlive)
                 {
                     if (splashScreenManager1.IsSplashFormVisible)
                         splashScreenManager1.CloseWaitForm();
@@ -326,7 +326,7 @@ namespace AuditaNET.Forms.Articulo69
                     // to Facturas on RFC for the master-detail grid.
                     DataRelation relFacturas = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
                     dsVALIDATIONS.Relations.Add(relFacturas);
-                    GuardarBitacoraVerificacion(Row_F, Total_Validado, cadena, Descripcion, "Verificacion");
+                    GuardarBitacoraVerificacion(Row_F, Total_Validado, cadena, Descripcion, "Verificacion", dtRFCsInternos);
                     bbtnConsultar.Enabled = true;
                     VerificacionFinalizada = true;
 
@@ -349,7 +349,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ez)
             {
-
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ez is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateGeneralArticulo69B: " + ez.Message);
             }
             finally
             {
@@ -493,7 +495,7 @@ namespace AuditaNET.Forms.Articulo69
 
                     // Row_C counts the entries processed, including empty lines and non-matches,
                     // while Total_Validado counts matches only.
-                    GuardarBitacoraVerificacion(Row_C, Total_Validado, cadena, Descripcion, "Verificacion");
+                    GuardarBitacoraVerificacion(Row_C, Total_Validado, cadena, Descripcion, "Verificacion", dtBOLETINADOSIndividual);
                     bbtnConsultar.Enabled = true;
                     VerificacionFinalizada = true;
 
@@ -512,7 +514,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ex)
             {
-
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ex is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateIndividualArticulo69B: " + ex.Message);
             }
             finally
             {

@@ -161,7 +161,7 @@ namespace AuditaNET.Forms.Articulo69
                     // The log is written after dtRFCsInternos and dtFACTURAS are filled, because
                     // the per-origin counts are computed from those two tables.
                     GuardarBitacoraVerificacion(i, CountArticulo69, ListaRFC, Resultado,
-                        "Verificacion");
+                        "Verificacion", dtRFCsInternos);
                     bbtnConsultar.Enabled = true;
 
                     VerificacionFinalizada = true;
@@ -185,6 +185,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ex)
             {
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ex is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateGeneralArticulo69: " + ex.Message);
             }
             finally
             {
@@ -312,7 +315,7 @@ namespace AuditaNET.Forms.Articulo69
                     // The log records i, which is the number of entries checked up to the point of
                     // cancellation, not the total number of lines typed.
                     GuardarBitacoraVerificacion(i, CountArticulo69, _listaRfc, Resultado,
-                        "Verificacion");
+                        "Verificacion", dtBOLETINADOSIndividual);
                     bbtnConsultar.Enabled = true;
 
                     VerificacionFinalizada = true;
@@ -333,6 +336,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ex)
             {
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ex is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateIndividualArticulo69: " + ex.Message);
             }
             finally
             {
@@ -438,8 +444,9 @@ namespace AuditaNET.Forms.Articulo69
             }
         }
 
+        /// <summary>Logs a run; the supplier and client counts come from the run's table of RFCs found.</summary>
         private void GuardarBitacoraVerificacion(int TotalVericacion, int CantidadEncontrados,
-            string RFCs, string mensaje, string Acccion)
+            string RFCs, string mensaje, string Acccion, DataTable RFCsEncontrados)
         {
             try
             {
@@ -466,7 +473,7 @@ namespace AuditaNET.Forms.Articulo69
                 // comma-separated list of quoted literals as built by QuoteRfc, for example
                 // 'AAA010101AAA','BBB020202BBB'. The substitution just above keeps the filter
                 // parseable when nothing was found.
-                var objCantidadProveedores = dtRFCsInternos.Compute("count(RFC)",
+                var objCantidadProveedores = RFCsEncontrados.Compute("count(RFC)",
                     string.Format("Origen = 'Proveedores' and RFC in ({0})", RFCs));
                 // Compute returns DBNull when no row matches a sum, so each aggregate is checked
                 // before conversion and falls back to zero.
@@ -475,7 +482,7 @@ namespace AuditaNET.Forms.Articulo69
                 else
                     BitacoraArticulo69.CantidadRFCProveedores = 0;
 
-                var objCantidadClientes = dtRFCsInternos.Compute("count(RFC)",
+                var objCantidadClientes = RFCsEncontrados.Compute("count(RFC)",
                     string.Format("Origen = 'Clientes' and RFC in ({0})", RFCs));
                 if (objCantidadClientes != null && objCantidadClientes != DBNull.Value)
                     BitacoraArticulo69.CantidadRFCClientes = Convert.ToInt32(objCantidadClientes);
