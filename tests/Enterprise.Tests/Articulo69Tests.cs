@@ -219,6 +219,33 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ARunWithNoMatchKeepsNoInvoiceAndTheListStatusReloadsTheListedInvoices()
+        {
+            Guardar69("AAA010101AAA", "No localizados", null, "", "Proveedores");
+            Guardar69("BBB020202BBB", "Firmes", null, "", "Proveedores");
+            Form screen = Abrir("69");
+            Verificar(screen);
+            DevExpress.XtraTab.XtraTabControl tabs = Find<DevExpress.XtraTab.XtraTabControl>(screen, "xtraTabControl1");
+            tabs.SelectedIndex = 1;
+            Ui.Type(Find<TextBox>(screen, "textBoxListaEFC"), "BBB020202BBB");
+            Find<SimpleButton>(screen, "simpleButton1").PerformClick();
+            ClickCell(Grid(screen, "gridControl2"), 0, "Marcar");
+            using (new Ui().Answer("Yes")) Ui.Click(screen, "Concluido");
+            Assert.Equal(new[] { "3" }, Rows(Detail(screen, "gridControl2"), "num_doc"));
+
+            // A general run that finds no RFC keeps no invoice from before, marked or not.
+            ClickCell(Grid(screen, "gridControl2"), 0, "Marcar");
+            tabs.SelectedIndex = 0;
+            File.WriteAllText("Articulo69.csv", "RFC\n");
+            Verificar(screen);
+            using (Ui ui = new Ui().Answer("OK"))
+            {
+                Ui.Click(screen, "Ver XML");
+                Assert.Equal(new[] { "No se ha seleccionado para visualizar." }, ui.Messages);
+            }
+        }
+
+        [Fact]
         public void CancelarStopsTheRunAfterTheRFCInProgressAndLogsCancelado()
         {
             CLS_DataAccess.ExecuteNonQuery("INSERT INTO gmaestra (Origen, RFCEmisor, Total) SELECT 'Recibida', 'R' || n, 1 FROM generate_series(1, 400) n");

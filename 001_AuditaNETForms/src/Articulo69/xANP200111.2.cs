@@ -287,10 +287,12 @@ namespace AuditaNET.Forms.Articulo69
                   
                     if (dtBOLETINADOS != null && dtBOLETINADOS.Rows.Count > 0)
                     {
-                        // When nothing matched, dtFACTURAS keeps its earlier contents, which may
-                        // be the empty structure from InitData.
+                        // When nothing matched, dtFACTURAS gets the empty invoice table, so no
+                        // invoice of an earlier run stays behind.
                         dtFACTURAS = ba69B.GetRelatedInvoices(dtBOLETINADOS);
                     }
+                    else
+                        dtFACTURAS = ba69B.CreateDefaulFacturas();
 
                     // The internal grid is reloaded with only the RFCs matched in this run,
                     // selected through the quoted list.
@@ -465,6 +467,8 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         dtFACTURAS = ba69B.GetRelatedInvoices(dtBOLETINADOSIndividual);
                     }
+                    else
+                        dtFACTURAS = ba69B.CreateDefaulFacturas();
 
                     // ------------------------- Aqui verificar datatable ......
                     if (ValidarDatatable)
@@ -638,12 +642,10 @@ namespace AuditaNET.Forms.Articulo69
                         else
                             bba.CambiarEstatusInvestigacion(cadena, Estatus);
 
-                        if (dtBOLETINADOS != null && dtBOLETINADOS.Rows.Count > 0)
-                        {
-                            dtFACTURAS = ba.GetRelatedInvoices(dtBOLETINADOS);
-                        }
-
                         dtRFCsInternos = CurrentArticle == ArticleType.Articulo69 ? ba.GetListaRFC(cadenaR2) : bba.GetListaRFC(cadenaR2);
+
+                        // The invoices are those of the listed RFCs just reloaded.
+                        dtFACTURAS = ba.GetRelatedInvoices(dtRFCsInternos);
 
                         // ------------------------- Aqui verificar datatable ......
                         if (ValidarDatatable)

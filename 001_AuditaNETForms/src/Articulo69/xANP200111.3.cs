@@ -125,6 +125,8 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         dtFACTURAS = objArticulo69.GetRelatedInvoices(dtBOLETINADOS);
                     }
+                    else
+                        dtFACTURAS = objArticulo69.CreateDefaulFacturas();
 
                     dtRFCsInternos = objArticulo69.GetListaRFC(ListaRFC);
 
@@ -287,6 +289,8 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         dtFACTURAS = objArticulo69.GetRelatedInvoices(dtBOLETINADOSIndividual);
                     }
+                    else
+                        dtFACTURAS = objArticulo69.CreateDefaulFacturas();
 
                     if (ValidarDatatable)
                     {

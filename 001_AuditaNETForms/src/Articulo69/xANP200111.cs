@@ -715,9 +715,11 @@ namespace AuditaNET.Forms.Articulo69
                 if (dtRFCsInternos != null && dtRFCsInternos.Rows.Count > 0)
                 {
 
-                    // When no RFCs come back, dtFACTURAS keeps the table from the previous search.
+                    // When no RFCs come back, dtFACTURAS gets the empty invoice table.
                     dtFACTURAS = Articulo69.GetRelatedInvoices(dtRFCsInternos);
                 }
+                else
+                    dtFACTURAS = Articulo69.CreateDefaulFacturas();
 
                 // After the first search, the old relation must be removed before its tables. A
                 // table still referenced by a relation cannot be removed from the DataSet.
