@@ -35,10 +35,10 @@ namespace AuditaNET.Forms.Articulo69
                 }
 
                 // The worker thread sets VerificacionFinalizada only at the end of a run, so the
-                // wait form closes only after results are bound. Total_A_Verificar > 0 keeps a run
-                // with no rows from closing here unless it was cancelled; a cancelled run closes
-                // even when fewer rows were counted than planned.
-                if ((Total_Encontrado == Total_A_Verificar && Total_A_Verificar > 0 && VerificacionFinalizada) || (CancelarVerificacion && VerificacionFinalizada))
+                // wait form closes only after results are bound; a cancelled run closes even when
+                // fewer rows were counted than planned. A run that ends without setting it (no
+                // source rows, or an error it reported) closes once its thread has ended.
+                if ((Total_Encontrado == Total_A_Verificar && Total_A_Verificar > 0 && VerificacionFinalizada) || (CancelarVerificacion && VerificacionFinalizada) || !hilo1.IsAlive)
                 {
                     if (splashScreenManager1.IsSplashFormVisible)
                         splashScreenManager1.CloseWaitForm();
@@ -287,10 +287,12 @@ namespace AuditaNET.Forms.Articulo69
                   
                     if (dtBOLETINADOS != null && dtBOLETINADOS.Rows.Count > 0)
                     {
-                        // When nothing matched, dtFACTURAS keeps its earlier contents, which may
-                        // be the empty structure from InitData.
+                        // When nothing matched, dtFACTURAS gets the empty invoice table, so no
+                        // invoice of an earlier run stays behind.
                         dtFACTURAS = ba69B.GetRelatedInvoices(dtBOLETINADOS);
                     }
+                    else
+                        dtFACTURAS = ba69B.CreateDefaulFacturas();
 
                     // The internal grid is reloaded with only the RFCs matched in this run,
                     // selected through the quoted list.
@@ -326,7 +328,7 @@ namespace AuditaNET.Forms.Articulo69
                     // to Facturas on RFC for the master-detail grid.
                     DataRelation relFacturas = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
                     dsVALIDATIONS.Relations.Add(relFacturas);
-                    GuardarBitacoraVerificacion(Row_F, Total_Validado, cadena, Descripcion, "Verificacion");
+                    GuardarBitacoraVerificacion(Row_F, Total_Validado, cadena, Descripcion, "Verificacion", dtRFCsInternos);
                     bbtnConsultar.Enabled = true;
                     VerificacionFinalizada = true;
 
@@ -349,7 +351,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ez)
             {
-
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ez is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateGeneralArticulo69B: " + ez.Message);
             }
             finally
             {
@@ -463,6 +467,8 @@ namespace AuditaNET.Forms.Articulo69
                     {
                         dtFACTURAS = ba69B.GetRelatedInvoices(dtBOLETINADOSIndividual);
                     }
+                    else
+                        dtFACTURAS = ba69B.CreateDefaulFacturas();
 
                     // ------------------------- Aqui verificar datatable ......
                     if (ValidarDatatable)
@@ -493,7 +499,7 @@ namespace AuditaNET.Forms.Articulo69
 
                     // Row_C counts the entries processed, including empty lines and non-matches,
                     // while Total_Validado counts matches only.
-                    GuardarBitacoraVerificacion(Row_C, Total_Validado, cadena, Descripcion, "Verificacion");
+                    GuardarBitacoraVerificacion(Row_C, Total_Validado, cadena, Descripcion, "Verificacion", dtBOLETINADOSIndividual);
                     bbtnConsultar.Enabled = true;
                     VerificacionFinalizada = true;
 
@@ -512,7 +518,9 @@ namespace AuditaNET.Forms.Articulo69
             }
             catch (Exception ex)
             {
-
+                // A cancelled run ends its thread with ThreadAbortException; /auto warns by balloon.
+                if (!(ex is ThreadAbortException) && AutoVerify == AutoStart.No)
+                    MessageBox.Show("ValidateIndividualArticulo69B: " + ex.Message);
             }
             finally
             {
@@ -634,12 +642,10 @@ namespace AuditaNET.Forms.Articulo69
                         else
                             bba.CambiarEstatusInvestigacion(cadena, Estatus);
 
-                        if (dtBOLETINADOS != null && dtBOLETINADOS.Rows.Count > 0)
-                        {
-                            dtFACTURAS = ba.GetRelatedInvoices(dtBOLETINADOS);
-                        }
-
                         dtRFCsInternos = CurrentArticle == ArticleType.Articulo69 ? ba.GetListaRFC(cadenaR2) : bba.GetListaRFC(cadenaR2);
+
+                        // The invoices are those of the listed RFCs just reloaded.
+                        dtFACTURAS = ba.GetRelatedInvoices(dtRFCsInternos);
 
                         // ------------------------- Aqui verificar datatable ......
                         if (ValidarDatatable)
