@@ -271,9 +271,11 @@ namespace Enterprise.Tests
                         // "Salir" is the toolbar's last button, at the window's right end.
                         int width = int.Parse(Ui.Xdotool("getwindowgeometry --shell " + window).Split('\n').First(l => l.StartsWith("WIDTH=")).Substring(6));
                         Ui.Xdotool("windowactivate --sync " + window + " mousemove --window " + window + " " + (width - 25) + " 13 click 1");
-                        // The question is answered with Enter once it has the keyboard.
+                        // The question is answered with a click on "Yes", the left one of its two
+                        // buttons, centred at its foot.
                         string question = Ui.Xdotool("search --sync --onlyvisible --limit 1 --name \"^Pregunta$\"");
-                        Ui.Xdotool("windowactivate --sync " + question + " sleep 0.5 key Return");
+                        string[] size = Ui.Xdotool("getwindowgeometry --shell " + question).Split('\n').Where(l => l.StartsWith("WIDTH=") || l.StartsWith("HEIGHT=")).Select(l => l.Split('=')[1]).ToArray();
+                        Ui.Xdotool("windowactivate --sync " + question + " sleep 0.5 mousemove --window " + question + " " + (int.Parse(size[0]) / 2 - 43) + " " + (int.Parse(size[1]) - 22) + " click 1");
                         Assert.True(server.WaitForExit(10000), "the program still runs after Salir, try " + (i + 1));
                     }
                     finally
