@@ -298,36 +298,40 @@ namespace AuditaNET.Forms.Articulo69
                     // selected through the quoted list.
                     dtRFCsInternos = ba69B.GetListaRFC(cadena);
                     // ------------------------- Aqui verificar datatable ......
-                    if (ValidarDatatable)
+                    // The DataSet that the grids show is changed on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        // The "Facturas" relation must be removed before either of its tables,
-                        // because a DataSet will not remove a table that a relation still
-                        // references. The tables are then added back under the same names, and the
-                        // relation is recreated after both exist.
-                        if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
-                        if (dsVALIDATIONS.Tables.Contains("RFCInternos")) dsVALIDATIONS.Tables.Remove("RFCInternos");
-                        if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
+                        if (ValidarDatatable)
+                        {
+                            // The "Facturas" relation must be removed before either of its tables,
+                            // because a DataSet will not remove a table that a relation still
+                            // references. The tables are then added back under the same names, and the
+                            // relation is recreated after both exist.
+                            if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
+                            if (dsVALIDATIONS.Tables.Contains("RFCInternos")) dsVALIDATIONS.Tables.Remove("RFCInternos");
+                            if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
 
-                        dtRFCsInternos.TableName = "RFCInternos";
-                        dsVALIDATIONS.Tables.Add(dtRFCsInternos);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                    }
-                    else
-                    {
-                        dtRFCsInternos.TableName = "RFCInternos";
-                        dsVALIDATIONS.Tables.Add(dtRFCsInternos);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                            dtRFCsInternos.TableName = "RFCInternos";
+                            dsVALIDATIONS.Tables.Add(dtRFCsInternos);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                        }
+                        else
+                        {
+                            dtRFCsInternos.TableName = "RFCInternos";
+                            dsVALIDATIONS.Tables.Add(dtRFCsInternos);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
 
-                        ValidarDatatable = true;
-                    }
+                            ValidarDatatable = true;
+                        }
 
-                    // The relation is built with createConstraints false, so invoice rows whose
-                    // RFC has no parent row are accepted instead of throwing. It links RFCInternos
-                    // to Facturas on RFC for the master-detail grid.
-                    DataRelation relFacturas = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
-                    dsVALIDATIONS.Relations.Add(relFacturas);
+                        // The relation is built with createConstraints false, so invoice rows whose
+                        // RFC has no parent row are accepted instead of throwing. It links RFCInternos
+                        // to Facturas on RFC for the master-detail grid.
+                        DataRelation relFacturas = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
+                        dsVALIDATIONS.Relations.Add(relFacturas);
+                    });
                     GuardarBitacoraVerificacion(Row_F, Total_Validado, cadena, Descripcion, "Verificacion", dtRFCsInternos);
                     bbtnConsultar.Enabled = true;
                     VerificacionFinalizada = true;
@@ -471,31 +475,35 @@ namespace AuditaNET.Forms.Articulo69
                         dtFACTURAS = ba69B.CreateDefaulFacturas();
 
                     // ------------------------- Aqui verificar datatable ......
-                    if (ValidarDatatable)
+                    // The DataSet that the grids show is changed on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
-                        // RFCExternos is replaced along with Facturas; RFCInternos is left as it
-                        // is.
-                        if (dsVALIDATIONS.Tables.Contains("RFCExternos")) dsVALIDATIONS.Tables.Remove("RFCExternos");
-                        if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
+                        if (ValidarDatatable)
+                        {
+                            if (dsVALIDATIONS.Relations.Contains("Facturas")) dsVALIDATIONS.Relations.Remove("Facturas");
+                            // RFCExternos is replaced along with Facturas; RFCInternos is left as it
+                            // is.
+                            if (dsVALIDATIONS.Tables.Contains("RFCExternos")) dsVALIDATIONS.Tables.Remove("RFCExternos");
+                            if (dsVALIDATIONS.Tables.Contains("Facturas")) dsVALIDATIONS.Tables.Remove("Facturas");
 
-                        dtBOLETINADOSIndividual.TableName = "RFCExternos";
-                        dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                    }
-                    else
-                    {
-                        dtBOLETINADOSIndividual.TableName = "RFCExternos";
-                        dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                            dtBOLETINADOSIndividual.TableName = "RFCExternos";
+                            dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                        }
+                        else
+                        {
+                            dtBOLETINADOSIndividual.TableName = "RFCExternos";
+                            dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
 
-                        ValidarDatatable = true;
-                    }
+                            ValidarDatatable = true;
+                        }
 
-                    DataRelation relFacturas = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
-                    dsVALIDATIONS.Relations.Add(relFacturas);
+                        DataRelation relFacturas = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"], dtFACTURAS.Columns["RFC"], false);
+                        dsVALIDATIONS.Relations.Add(relFacturas);
+                    });
 
                     // Row_C counts the entries processed, including empty lines and non-matches,
                     // while Total_Validado counts matches only.

@@ -130,35 +130,40 @@ namespace AuditaNET.Forms.Articulo69
 
                     dtRFCsInternos = objArticulo69.GetListaRFC(ListaRFC);
 
-                    // On later runs the old relation must be removed before its tables, because a
-                    // DataSet does not allow a table that takes part in a relation to be removed.
-                    if (ValidarDatatable)
+                    // The DataSet that the grids show is changed on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        if (dsVALIDATIONS.Relations.Contains("Facturas"))
-                            dsVALIDATIONS.Relations.Remove("Facturas");
-                        if (dsVALIDATIONS.Tables.Contains("RFCInternos"))
-                            dsVALIDATIONS.Tables.Remove("RFCInternos");
-                        if (dsVALIDATIONS.Tables.Contains("Facturas"))
-                            dsVALIDATIONS.Tables.Remove("Facturas");
-                        dtRFCsInternos.TableName = "RFCInternos";
-                        dsVALIDATIONS.Tables.Add(dtRFCsInternos);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                    }
-                    else
-                    {
-                        dtRFCsInternos.TableName = "RFCInternos";
-                        dsVALIDATIONS.Tables.Add(dtRFCsInternos);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                        ValidarDatatable = true;
-                    }
+                        // On later runs the old relation must be removed before its tables,
+                        // because a DataSet does not allow a table that takes part in a relation
+                        // to be removed.
+                        if (ValidarDatatable)
+                        {
+                            if (dsVALIDATIONS.Relations.Contains("Facturas"))
+                                dsVALIDATIONS.Relations.Remove("Facturas");
+                            if (dsVALIDATIONS.Tables.Contains("RFCInternos"))
+                                dsVALIDATIONS.Tables.Remove("RFCInternos");
+                            if (dsVALIDATIONS.Tables.Contains("Facturas"))
+                                dsVALIDATIONS.Tables.Remove("Facturas");
+                            dtRFCsInternos.TableName = "RFCInternos";
+                            dsVALIDATIONS.Tables.Add(dtRFCsInternos);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                        }
+                        else
+                        {
+                            dtRFCsInternos.TableName = "RFCInternos";
+                            dsVALIDATIONS.Tables.Add(dtRFCsInternos);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                            ValidarDatatable = true;
+                        }
 
-                    // The relation is created with constraints off, so invoices whose RFC has no
-                    // parent row in RFCInternos are still allowed.
-                    var rRelation = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"],
-                        dtFACTURAS.Columns["RFC"], false);
-                    dsVALIDATIONS.Relations.Add(rRelation);
+                        // The relation is created with constraints off, so invoices whose RFC has no
+                        // parent row in RFCInternos are still allowed.
+                        var rRelation = new DataRelation("Facturas", dtRFCsInternos.Columns["RFC"],
+                            dtFACTURAS.Columns["RFC"], false);
+                        dsVALIDATIONS.Relations.Add(rRelation);
+                    });
 
                     // The log is written after dtRFCsInternos and dtFACTURAS are filled, because
                     // the per-origin counts are computed from those two tables.
@@ -292,30 +297,34 @@ namespace AuditaNET.Forms.Articulo69
                     else
                         dtFACTURAS = objArticulo69.CreateDefaulFacturas();
 
-                    if (ValidarDatatable)
+                    // The DataSet that the grids show is changed on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        if (dsVALIDATIONS.Relations.Contains("Facturas"))
-                            dsVALIDATIONS.Relations.Remove("Facturas");
-                        if (dsVALIDATIONS.Tables.Contains("RFCExternos"))
-                            dsVALIDATIONS.Tables.Remove("RFCExternos");
-                        if (dsVALIDATIONS.Tables.Contains("Facturas"))
-                            dsVALIDATIONS.Tables.Remove("Facturas");
-                        dtBOLETINADOSIndividual.TableName = "RFCExternos";
-                        dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                    }
-                    else
-                    {
-                        dtBOLETINADOSIndividual.TableName = "RFCExternos";
-                        dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
-                        dtFACTURAS.TableName = "Facturas";
-                        dsVALIDATIONS.Tables.Add(dtFACTURAS);
-                        ValidarDatatable = true;
-                    }
-                    var rRelation = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"],
-                        dtFACTURAS.Columns["RFC"], false);
-                    dsVALIDATIONS.Relations.Add(rRelation);
+                        if (ValidarDatatable)
+                        {
+                            if (dsVALIDATIONS.Relations.Contains("Facturas"))
+                                dsVALIDATIONS.Relations.Remove("Facturas");
+                            if (dsVALIDATIONS.Tables.Contains("RFCExternos"))
+                                dsVALIDATIONS.Tables.Remove("RFCExternos");
+                            if (dsVALIDATIONS.Tables.Contains("Facturas"))
+                                dsVALIDATIONS.Tables.Remove("Facturas");
+                            dtBOLETINADOSIndividual.TableName = "RFCExternos";
+                            dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                        }
+                        else
+                        {
+                            dtBOLETINADOSIndividual.TableName = "RFCExternos";
+                            dsVALIDATIONS.Tables.Add(dtBOLETINADOSIndividual);
+                            dtFACTURAS.TableName = "Facturas";
+                            dsVALIDATIONS.Tables.Add(dtFACTURAS);
+                            ValidarDatatable = true;
+                        }
+                        var rRelation = new DataRelation("Facturas", dtBOLETINADOSIndividual.Columns["RFC"],
+                            dtFACTURAS.Columns["RFC"], false);
+                        dsVALIDATIONS.Relations.Add(rRelation);
+                    });
                     // The log records i, which is the number of entries checked up to the point of
                     // cancellation, not the total number of lines typed.
                     GuardarBitacoraVerificacion(i, CountArticulo69, _listaRfc, Resultado,
